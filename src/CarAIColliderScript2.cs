@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No members; the component only marks its object.
+/// </summary>
+[System.Serializable]
+public class CarAIColliderScript2 : MonoBehaviour
+{}

@@ -1,0 +1,218 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+public partial class LapTimeManagerScript : MonoBehaviour
+{
+    /// <summary>
+    /// Builds the distance readout: caches the four place holders, fills one list of ten digit
+    /// images per place, hides every digit, then gives each image its number texture. Each list is
+    /// only appended to, so calling this a second time leaves twenty entries per place, and the
+    /// texture loops would then index ListOfNumberTextures from 10 to 19.
+    /// </summary>
+    public virtual void InitializeDistanceDigits() {
+        // Every lookup goes through GameObject.Find, which returns null when the path is missing
+        // or the object is inactive, so the next GetComponent call throws and the rest of the
+        // setup is skipped. The whole DistanceDigits tree must therefore be active in the scene
+        // when this runs.
+        this.GUITextureDHolderOnes = (GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1").GetComponent(typeof(GUITexture));
+        this.GUITextureDHolderTens = (GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10").GetComponent(typeof(GUITexture));
+        this.GUITextureDHolderHundreds = (GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100").GetComponent(typeof(GUITexture));
+        this.GUITextureDHolderThousands = (GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000").GetComponent(typeof(GUITexture));
+        // The add order is the contract: slot n of ListOfDOnes must be the child named "n",
+        // because the texture loop below gives entry n the texture ListOfNumberTextures[n].
+        // Reordering these lines would put the wrong numeral on a digit object.
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/0").GetComponent(typeof(GUITexture)));
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/1").GetComponent(typeof(GUITexture)));
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/2").GetComponent(typeof(GUITexture)));
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/3").GetComponent(typeof(GUITexture)));
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/4").GetComponent(typeof(GUITexture)));
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/5").GetComponent(typeof(GUITexture)));
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/6").GetComponent(typeof(GUITexture)));
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/7").GetComponent(typeof(GUITexture)));
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/8").GetComponent(typeof(GUITexture)));
+        this.ListOfDOnes.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1/9").GetComponent(typeof(GUITexture)));
+        ((Component)this.ListOfDOnes[0]).gameObject.SetActive(false);
+        ((Component)this.ListOfDOnes[1]).gameObject.SetActive(false);
+        ((Component)this.ListOfDOnes[2]).gameObject.SetActive(false);
+        ((Component)this.ListOfDOnes[3]).gameObject.SetActive(false);
+        ((Component)this.ListOfDOnes[4]).gameObject.SetActive(false);
+        ((Component)this.ListOfDOnes[5]).gameObject.SetActive(false);
+        ((Component)this.ListOfDOnes[6]).gameObject.SetActive(false);
+        ((Component)this.ListOfDOnes[7]).gameObject.SetActive(false);
+        ((Component)this.ListOfDOnes[8]).gameObject.SetActive(false);
+        ((Component)this.ListOfDOnes[9]).gameObject.SetActive(false);
+        // Same layout as the ones place: ten children named 0 to 9 under the "10" holder, added in
+        // numeric order so index equals digit.
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/0").GetComponent(typeof(GUITexture)));
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/1").GetComponent(typeof(GUITexture)));
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/2").GetComponent(typeof(GUITexture)));
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/3").GetComponent(typeof(GUITexture)));
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/4").GetComponent(typeof(GUITexture)));
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/5").GetComponent(typeof(GUITexture)));
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/6").GetComponent(typeof(GUITexture)));
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/7").GetComponent(typeof(GUITexture)));
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/8").GetComponent(typeof(GUITexture)));
+        this.ListOfDTens.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/10/9").GetComponent(typeof(GUITexture)));
+        ((Component)this.ListOfDTens[0]).gameObject.SetActive(false);
+        ((Component)this.ListOfDTens[1]).gameObject.SetActive(false);
+        ((Component)this.ListOfDTens[2]).gameObject.SetActive(false);
+        ((Component)this.ListOfDTens[3]).gameObject.SetActive(false);
+        ((Component)this.ListOfDTens[4]).gameObject.SetActive(false);
+        ((Component)this.ListOfDTens[5]).gameObject.SetActive(false);
+        ((Component)this.ListOfDTens[6]).gameObject.SetActive(false);
+        ((Component)this.ListOfDTens[7]).gameObject.SetActive(false);
+        ((Component)this.ListOfDTens[8]).gameObject.SetActive(false);
+        ((Component)this.ListOfDTens[9]).gameObject.SetActive(false);
+        // Hundreds place, built in the same index-equals-digit order as the other places.
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/0").GetComponent(typeof(GUITexture)));
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/1").GetComponent(typeof(GUITexture)));
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/2").GetComponent(typeof(GUITexture)));
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/3").GetComponent(typeof(GUITexture)));
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/4").GetComponent(typeof(GUITexture)));
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/5").GetComponent(typeof(GUITexture)));
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/6").GetComponent(typeof(GUITexture)));
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/7").GetComponent(typeof(GUITexture)));
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/8").GetComponent(typeof(GUITexture)));
+        this.ListOfDHundreds.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/100/9").GetComponent(typeof(GUITexture)));
+        ((Component)this.ListOfDHundreds[0]).gameObject.SetActive(false);
+        ((Component)this.ListOfDHundreds[1]).gameObject.SetActive(false);
+        ((Component)this.ListOfDHundreds[2]).gameObject.SetActive(false);
+        ((Component)this.ListOfDHundreds[3]).gameObject.SetActive(false);
+        ((Component)this.ListOfDHundreds[4]).gameObject.SetActive(false);
+        ((Component)this.ListOfDHundreds[5]).gameObject.SetActive(false);
+        ((Component)this.ListOfDHundreds[6]).gameObject.SetActive(false);
+        ((Component)this.ListOfDHundreds[7]).gameObject.SetActive(false);
+        ((Component)this.ListOfDHundreds[8]).gameObject.SetActive(false);
+        ((Component)this.ListOfDHundreds[9]).gameObject.SetActive(false);
+        // Thousands place, the last of the four, so a readout built from these lists has at most
+        // four digit places.
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/0").GetComponent(typeof(GUITexture)));
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/1").GetComponent(typeof(GUITexture)));
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/2").GetComponent(typeof(GUITexture)));
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/3").GetComponent(typeof(GUITexture)));
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/4").GetComponent(typeof(GUITexture)));
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/5").GetComponent(typeof(GUITexture)));
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/6").GetComponent(typeof(GUITexture)));
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/7").GetComponent(typeof(GUITexture)));
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/8").GetComponent(typeof(GUITexture)));
+        this.ListOfDThousands.Add((GUITexture)(object)GameObject.Find("GUITextures/DistanceDigits/1000/9").GetComponent(typeof(GUITexture)));
+        ((Component)this.ListOfDThousands[0]).gameObject.SetActive(false);
+        ((Component)this.ListOfDThousands[1]).gameObject.SetActive(false);
+        ((Component)this.ListOfDThousands[2]).gameObject.SetActive(false);
+        ((Component)this.ListOfDThousands[3]).gameObject.SetActive(false);
+        ((Component)this.ListOfDThousands[4]).gameObject.SetActive(false);
+        ((Component)this.ListOfDThousands[5]).gameObject.SetActive(false);
+        ((Component)this.ListOfDThousands[6]).gameObject.SetActive(false);
+        ((Component)this.ListOfDThousands[7]).gameObject.SetActive(false);
+        ((Component)this.ListOfDThousands[8]).gameObject.SetActive(false);
+        ((Component)this.ListOfDThousands[9]).gameObject.SetActive(false);
+        // i is the digit index shared by all four loops and is reset before each one, so every
+        // place maps entry n to ListOfNumberTextures[n]. ListOfNumberTextures needs at least ten
+        // entries, or indexing it fails partway through a place.
+        int i = 0;
+        {
+            // Declared outside the try so the finally block can reach it even when GetEnumerator
+            // throws, in which case it is still null and the "is IDisposable" test is false.
+            IEnumerator onesEnumerator = default(IEnumerator);
+            try {
+                onesEnumerator = UnityRuntimeServices.GetEnumerator(ListOfDOnes);
+                while (onesEnumerator.MoveNext()) {
+                    // Entries that are not already a GUITexture are converted through Coerce
+                    // instead of a plain cast. An item that cannot be converted throws here and
+                    // leaves the later digits of this place and the later places untextured.
+                    GUITexture tex = (GUITexture)((object)(onesEnumerator.Current is GUITexture
+                        ? onesEnumerator.Current
+                        : Boo.Lang.Runtime.RuntimeServices.Coerce(onesEnumerator.Current, typeof(GUITexture))));
+                    // Only the texture is set here. The digit objects stay inactive from the
+                    // SetActive(false) calls above, so assigning a texture does not show the
+                    // digit.
+                    tex.guiTexture.texture = ListOfNumberTextures[i];
+                    // Hands the possibly coerced element back to the enumerator so the list entry
+                    // matches what was just edited.
+                    UnityRuntimeServices.Update(onesEnumerator, tex);
+                    // Advanced after the assignment, so the first item gets texture 0. After ten
+                    // items i is 10.
+                    i++;
+                }
+            }
+            finally {
+                // The enumerator is not guaranteed to be disposable, so Dispose is called only
+                // when the runtime type supports it.
+                if (onesEnumerator is System.IDisposable) {
+                    ((System.IDisposable) onesEnumerator).Dispose();
+                }
+            }
+        }
+        // Reset so the tens digits start again at texture 0 instead of going on from 10.
+        i = 0;
+        {
+            IEnumerator tensEnumerator = default(IEnumerator);
+            try {
+                tensEnumerator = UnityRuntimeServices.GetEnumerator(ListOfDTens);
+                while (tensEnumerator.MoveNext()) {
+                    GUITexture tex = (GUITexture)((object)(tensEnumerator.Current is GUITexture
+                        ? tensEnumerator.Current
+                        : Boo.Lang.Runtime.RuntimeServices.Coerce(tensEnumerator.Current, typeof(GUITexture))));
+                    // Same mapping as the ones place: tens entry n gets the texture for numeral n.
+                    tex.guiTexture.texture = ListOfNumberTextures[i];
+                    UnityRuntimeServices.Update(tensEnumerator, tex);
+                    i++;
+                }
+            }
+            finally {
+                if (tensEnumerator is System.IDisposable) {
+                    ((System.IDisposable) tensEnumerator).Dispose();
+                }
+            }
+        }
+        // Reset again before the hundreds place.
+        i = 0;
+        {
+            IEnumerator hundredsEnumerator = default(IEnumerator);
+            try {
+                hundredsEnumerator = UnityRuntimeServices.GetEnumerator(ListOfDHundreds);
+                while (hundredsEnumerator.MoveNext()) {
+                    GUITexture tex = (GUITexture)((object)(hundredsEnumerator.Current is GUITexture
+                        ? hundredsEnumerator.Current
+                        : Boo.Lang.Runtime.RuntimeServices.Coerce(hundredsEnumerator.Current, typeof(GUITexture))));
+                    // Hundreds entry n gets texture n, using the same ten textures as the other
+                    // places.
+                    tex.guiTexture.texture = ListOfNumberTextures[i];
+                    UnityRuntimeServices.Update(hundredsEnumerator, tex);
+                    i++;
+                }
+            }
+            finally {
+                if (hundredsEnumerator is System.IDisposable) {
+                    ((System.IDisposable) hundredsEnumerator).Dispose();
+                }
+            }
+        }
+        // Reset again before the thousands place.
+        i = 0;
+        {
+            IEnumerator thousandsEnumerator = default(IEnumerator);
+            try {
+                thousandsEnumerator = UnityRuntimeServices.GetEnumerator(ListOfDThousands);
+                while (thousandsEnumerator.MoveNext()) {
+                    GUITexture tex = (GUITexture)((object)(thousandsEnumerator.Current is GUITexture
+                        ? thousandsEnumerator.Current
+                        : Boo.Lang.Runtime.RuntimeServices.Coerce(thousandsEnumerator.Current, typeof(GUITexture))));
+                    // Thousands entry n gets texture n. This is the last use of
+                    // ListOfNumberTextures in this setup.
+                    tex.guiTexture.texture = ListOfNumberTextures[i];
+                    UnityRuntimeServices.Update(thousandsEnumerator, tex);
+                    i++;
+                }
+            }
+            finally {
+                if (thousandsEnumerator is System.IDisposable) {
+                    ((System.IDisposable) thousandsEnumerator).Dispose();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Pins this object to fixed local x and y every frame; the wheel reference is looked up but not
+/// read.
+/// </summary>
+[System.Serializable]
+public class ShockRearCarAI : MonoBehaviour {
+	public GameObject WheelRear;
+	
+		
+	public virtual void Awake ()
+	{
+		WheelRear = GameObject.Find("WheelRearCarAI");
+	}
+	
+	public virtual void Update ()
+	{		
+		// The same fixed offsets appear in ShockRearScript; change both together.
+		float worldXPos = -0.68f;
+		Vector3 newXPos = gameObject.transform.localPosition;
+		newXPos.x = worldXPos;
+		gameObject.transform.localPosition = newXPos;
+		
+		float worldYPos = -0.42f;
+		Vector3 newYPos = gameObject.transform.localPosition;
+		newYPos.y = worldYPos;
+		gameObject.transform.localPosition = newYPos;
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Linq;
+using System.Collections.Generic;
+
+[System.Serializable]
+public class WaypointsScript : MonoBehaviour 
+{
+	[System.NonSerialized]
+	public static List<Transform> ListOfWaypoints;
+	
+	public List<Transform> UnsortedListOfWaypoints;
+
+	public virtual void Awake()
+	{
+		GameObject look = GameObject.Find("Waypoints");
+		foreach(Transform go in look.transform)
+		{
+			UnsortedListOfWaypoints.Add(go.gameObject.transform);
+		}
+		// Each child's name must parse as an int, or int.Parse throws; the sort is numeric, so
+		// "10" comes after "9".
+		ListOfWaypoints = UnsortedListOfWaypoints.OrderBy(go=>int.Parse(go.name)).ToList();
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
