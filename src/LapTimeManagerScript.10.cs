@@ -7,24 +7,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 	/// Static flags outlive a scene load, so they keep their values into the Results scene and
 	/// across later races unless other code resets them.
 	/// </summary>
-	public static bool RaceFinishedForPlayer = false;
-	public static bool LevelCompleted = false;
 	public static bool RacerBeatsPlayer = false;
-	public static bool ReleaseTouchInputs = false;
-	public static bool PlayerCrossedFinishLine = false;
-
-	public MovementScript ScriptForCar;
-	public SmoothFollow2 ScriptForCamera;
-	public GameObject SpriteComplete;
-	public GameObject SpriteGameOver;
-	public GameObject SpriteTimeout;
-	public bool AllBoxesDropped = false;
-	public bool TimeIsOut = false;
-
-	public void LoadResultsScene()
-	{ 
-		Application.LoadLevel("Results");
-	}
 
 
 	/// <summary>
