@@ -18,17 +18,29 @@ public sealed class Session
 		.Select(f => (f, f.GetValue(null))).ToList();
 
 	public readonly List<string> Lines = new List<string>();
-	public readonly Player Player;
+	public Player Player { get; private set; }
 
 	/// <summary>A new prefs file holding the given ints and strings; the scene is not loaded yet.</summary>
 	public Session(params (string key, object value)[] prefs)
 	{
-		foreach (var (field, value) in initialStatics) field.SetValue(null, value);
-		Application.platform = RuntimePlatform.Android;
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"));
-		Player = new Player(Lines.Add);
+		NewProcess();
 		foreach (var (key, value) in prefs)
 			if (value is int n) PlayerPrefs.SetInt(key, n); else PlayerPrefs.SetString(key, (string)value);
+	}
+
+	/// <summary>The player started again, as a new process, on the same prefs file.</summary>
+	public void Restart(string scene)
+	{
+		NewProcess();
+		Player.Start(scene);
+	}
+
+	void NewProcess()
+	{
+		foreach (var (field, value) in initialStatics) field.SetValue(null, value);
+		Application.platform = RuntimePlatform.Android;
+		Player = new Player(Lines.Add);
 	}
 
 	public static Session Start(string scene, params (string key, object value)[] prefs)
