@@ -68,6 +68,13 @@ public sealed class Session
 		Run("click " + (button.Rect.x + button.Rect.width / 2) + " " + (button.Rect.y + button.Rect.height / 2));
 	}
 
+	/// <summary>The number drawn in digit textures whose top edge is at that screen height.</summary>
+	public string Number(float top)
+	{
+		return string.Concat(EngineHost.LastGuiPass.Where(c => c.Kind == "DrawTexture" && c.Name.StartsWith("Numbers/") && Math.Abs(c.Rect.y - top) < 1)
+			.OrderBy(c => c.Rect.x).Select(c => c.Name.Substring("Numbers/".Length)));
+	}
+
 	public bool Drawn(string texture) { return Gui("DrawTexture", texture) != null; }
 
 	public int Count(string line) { return Lines.Count(l => l == line); }
