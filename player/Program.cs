@@ -61,21 +61,23 @@ public sealed class Player
 
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 
-	/// <summary>The last GUI pass, then every active, enabled GUITexture and GUIText.</summary>
+	/// <summary>The last GUI pass, then every active, enabled GUITexture that shows something, and GUIText.</summary>
 	void Screen()
 	{
 		foreach (GuiRecord call in EngineHost.LastGuiPass) output("gui " + call);
 		foreach (GameObject go in EngineHost.Objects.Where(g => g.activeInHierarchy))
 		{
-			foreach (GUITexture t in EngineHost.ComponentsOf<GUITexture>(go).Where(t => t.enabled))
+			foreach (GUITexture t in EngineHost.ComponentsOf<GUITexture>(go).Where(t => t.enabled && (t.texture != null || t.pixelInset.width > 0)))
 			{
 				Rect r = t.ScreenRect;
-				output("texture " + go.name + " " + new Rect(r.x, UnityEngine.Screen.height - r.y - r.height, r.width, r.height) + " " + (t.texture == null ? "(no texture)" : t.texture.name));
+				output("texture " + Path(go) + " " + new Rect(r.x, UnityEngine.Screen.height - r.y - r.height, r.width, r.height) + " " + (t.texture == null ? "(no texture)" : t.texture.name));
 			}
 			foreach (GUIText t in EngineHost.ComponentsOf<GUIText>(go).Where(t => t.enabled))
-				output("text " + go.name + " \"" + t.text + "\"");
+				output("text " + Path(go) + " \"" + t.text + "\"");
 		}
 	}
+
+	static string Path(GameObject go) { return go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name; }
 
 	public static int Main(string[] args)
 	{

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
-public static partial class Scenes
+public static class Scenes
 {
 	/// <summary>Builds the named scene; false for a name the table does not hold.</summary>
 	public static bool Build(string name)
@@ -141,9 +141,10 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The generic fill: each public field of the script that is still empty gets a GUIStyle or
-	/// GUISkin named after the field, a blank texture named after it, or an AudioSource, GUITexture
-	/// or ParticleEmitter on a child object named after it (the menu music loops).
+	/// The generic fill: each public field of the script that is still empty gets an empty list (as
+	/// Unity's serializer gives), a GUIStyle or GUISkin named after the field, a blank texture named
+	/// after it, or an AudioSource, GUITexture or ParticleEmitter on a child object named after it
+	/// (the menu music loops).
 	/// </summary>
 	static void Fill(MonoBehaviour script)
 	{
@@ -152,7 +153,8 @@ public static partial class Scenes
 			if (field.GetValue(script) != null) continue;
 			Type type = field.FieldType;
 			object value = null;
-			if (type == typeof(GUIStyle)) value = new GUIStyle { name = field.Name };
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) value = Activator.CreateInstance(type);
+			else if (type == typeof(GUIStyle)) value = new GUIStyle { name = field.Name };
 			else if (type == typeof(GUISkin)) value = Skin(field.Name);
 			else if (type == typeof(Texture) || type == typeof(Texture2D)) value = new Texture2D { name = field.Name };
 			else if (type == typeof(AudioSource) || type == typeof(GUITexture) || type == typeof(ParticleEmitter))
@@ -180,9 +182,189 @@ public static partial class Scenes
 		child.transform.parent = parent.transform;
 		return child;
 	}
-}
+	// ---- track scenes -------------------------------------------------------------------------
+	// Side view: x along the road (start at 0, checkpoints at 250 and 500, finish at 750), y up,
+	// the road's top at y 0. Masses and sizes let a held gas pedal reach the finish in about 2000
+	// frames.
 
-public static partial class Scenes
-{
-	static bool Track() { return false; }
+	const float RideHeight = 0.9f;
+
+	/// <summary>The same layout for every track number.</summary>
+	static bool Track()
+	{
+		var manager = Place<LapTimeManagerScript>("LapTimeManager");
+		Box(manager.gameObject, 750, 1, 6, true);
+
+		var camera = Place<CameraScript>("Main Camera");
+		camera.gameObject.AddComponent<Camera>();
+		camera.transform.position = new Vector3(0, 0, -10);
+
+		var touch = Place<TouchInputScript>("TouchInput");
+		Pedal(touch, "ButtonBrake", 0, 0);
+		Pedal(touch, "ButtonGas", 0, 0);
+		Pedal(touch, "ButtonBack", 0.01f, 0.78f);
+		Pedal(touch, "ButtonPause", 0.86f, 0.78f);
+
+		var cars = Enumerable.Range(0, 4).Select(Car).ToList();
+		manager.ListOfPlayerCarGameObjects = cars;
+		var trailers = new Dictionary<int, GameObject>();
+		foreach (int i in new[] { 0, 1, 3 }) trailers[i] = Trailer(i);
+
+		// The crates rest on whichever car and trailer are chosen; here they are hinged to them.
+		int chosen = PlayerPrefs.GetInt("ChosenCar", 0);
+		int items = PlayerPrefs.GetInt("ChosenCargoNumberOfItems", 1);
+		for (int n = 0; n < 4; n++)
+		{
+			Cargo("Cargos" + n, cars[chosen].rigidbody, items);
+			Cargo("Cargos" + n + "ForTrailer", trailers.TryGetValue(chosen, out GameObject t) ? t.rigidbody : null, items);
+		}
+
+		Trigger("Checkpoint0", "Checkpoint0", 0, 10);
+		Trigger("Checkpoint1", "Checkpoint1", 250, 8);
+		Trigger("Checkpoint2", "Checkpoint2", 500, 8);
+		Trigger("LineFinish", "Finish", 750, 1).AddComponent<FinishLineScript>();
+		Trigger("StartLine", "Untagged", 0, 1).AddComponent<StartLineScript>();
+		Trigger("LineIntermediate1", "Untagged", 250, 1).AddComponent<LineIntermediate1Script>();
+		Trigger("LineIntermediate2", "Untagged", 500, 1).AddComponent<LineIntermediate2Script>();
+		Trigger("RandomStartTorque", "Untagged", 20, 1).AddComponent<RandomStartTorqueScript>();
+
+		var road = Place<RoadScript>("Road");
+		road.tag = "Road";
+		Box(road.gameObject, 400, 1000, 2, false).center = new Vector3(0, -1 - RideHeight, 0);
+
+		int[] values = { 5, 10, 20, 50 };
+		float[] places = { 60, 120, 180, 300 };
+		for (int i = 0; i < 4; i++)
+		{
+			GameObject star = Trigger("Star" + values[i], "Star" + values[i], places[i], 1);
+			star.AddComponent<ParticleEmitter>();
+			star.AddComponent<Renderer>();
+			star.AddComponent<RotatingScript>();
+		}
+
+		var barrel = Place<BarrelExplosionScript>("Barrel");
+		Box(barrel.gameObject, 400, 1, 1.2f, false).center = new Vector3(0, 0.6f - RideHeight, 0);
+		barrel.gameObject.AddComponent<Renderer>();
+
+		Place<MoonScript>("Moon").transform.position = new Vector3(0, 8, 5);
+		Place<PropelliScript>("Propeller");
+		var nitro = Place<NitroScript>("Nitro");
+		nitro.NitroHolder = nitro.transform;
+		Place<CoinBoostScript>("Coin");
+		Place<CircleScript>("Circle").gameObject.AddComponent<Rigidbody>();
+		Place<CarAIColliderScript>("CarAICollider");
+		Place<CarAIColliderScript2>("CarAICollider2");
+		Place<BikerRagdollScript>("BikerRagdoll");
+		Rival();
+		Bike();
+
+		var waypoints = Place<WaypointsScript>("Waypoints");
+		for (int i = 0; i < 3; i++) Child(waypoints.gameObject, i.ToString()).transform.position = new Vector3(100 + 200 * i, RideHeight, 0);
+		return true;
+	}
+
+	/// <summary>A box collider on the object, placed at x and the cars' ride height.</summary>
+	static Collider Box(GameObject go, float x, float width, float height, bool trigger)
+	{
+		go.transform.position = new Vector3(x, RideHeight, 0);
+		Collider box = go.AddComponent<Collider>();
+		box.size = new Vector3(width, height, 1);
+		box.isTrigger = trigger;
+		return box;
+	}
+
+	static GameObject Trigger(string name, string tag, float x, float width)
+	{
+		var go = new GameObject(name) { tag = tag };
+		Box(go, x, width, 6, true);
+		return go;
+	}
+
+	/// <summary>A touch button: 100 x 100 pixels authored, at a place on the screen (0..1).</summary>
+	static void Pedal(TouchInputScript touch, string name, float x, float y)
+	{
+		GUITexture button = Child(touch.gameObject, name).AddComponent<GUITexture>();
+		button.pixelInset = new Rect(0, 0, 100, 100);
+		button.transform.position = new Vector3(x, y, 0);
+		button.texture = new Texture2D { name = name };
+	}
+
+	static GameObject Car(int number)
+	{
+		var car = Place<CarScript>("Car" + number);
+		car.tag = "Player";
+		Rigidbody body = car.gameObject.AddComponent<Rigidbody>();
+		body.mass = 70;
+		Box(car.gameObject, -2.5f, 4, 1.9f, false);
+		Wheel(car.gameObject, "Front", 1.3f);
+		Wheel(car.gameObject, "Rear", -1.3f);
+		Child(car.gameObject, "ShockFront").AddComponent<ShockFrontScript>();
+		Child(car.gameObject, "ShockRear").AddComponent<ShockRearScript>();
+		car.gameObject.SetActive(false);
+		return car.gameObject;
+	}
+
+	static void Wheel(GameObject car, string end, float x)
+	{
+		Child(car, "WheelCollider" + end).AddComponent<WheelCollider>().transform.localPosition = new Vector3(x, -0.4f, 0);
+		GameObject visual = Child(car, "Wheel" + end);
+		if (end == "Front") visual.AddComponent<WheelAlignmentFrontScript>(); else visual.AddComponent<WheelAlignmentRearScript>();
+	}
+
+	static GameObject Trailer(int number)
+	{
+		var trailer = Place<TrailerScript>("TrailerForCar" + number);
+		trailer.gameObject.AddComponent<Rigidbody>();
+		Box(trailer.gameObject, -6.5f, 3, 1.9f, false);
+		WheelCollider wheel = Child(trailer.gameObject, "WheelColliderTrailerForCar" + number).AddComponent<WheelCollider>();
+		wheel.transform.localPosition = new Vector3(0, -0.4f, 0);
+		Child(trailer.gameObject, "WheelTrailerForCar" + number).AddComponent<WheelAlignmentTrailerScript>().CorrespondingCollider = wheel;
+		return trailer.gameObject;
+	}
+
+	/// <summary>A cargo group of crates, held above its carrier by a hinge.</summary>
+	static void Cargo(string name, Rigidbody carrier, int items)
+	{
+		var group = new GameObject(name);
+		group.AddComponent<Rigidbody>();
+		HingeJoint hinge = group.AddComponent<HingeJoint>();
+		hinge.connectedBody = carrier;
+		hinge.autoConfigureConnectedAnchor = false;
+		hinge.connectedAnchor = new Vector3(0, 1.4f, 0);
+		for (int i = 0; i < items; i++)
+		{
+			var crate = Place<CargoScript>("Crate" + i);
+			crate.transform.parent = group.transform;
+			crate.transform.localPosition = new Vector3(0.9f * i - 0.45f * (items - 1), 0, 0);
+			crate.gameObject.AddComponent<Collider>().size = new Vector3(0.8f, 0.8f, 1);
+			Child(crate.gameObject, "Particles").AddComponent<ParticleEmitter>();
+			Child(crate.gameObject, "Sprite").AddComponent<SpriteRenderer>();
+		}
+	}
+
+	/// <summary>The rival car with the parts its script looks up by name.</summary>
+	static void Rival()
+	{
+		var rival = Place<CarAIScript>("CarAI0");
+		rival.gameObject.AddComponent<Rigidbody>();
+		Box(rival.gameObject, 10, 4, 1.9f, false);
+		foreach (string part in new[] { "BodyCarAI", "HeadCarAI" }) Child(rival.gameObject, part).AddComponent<Rigidbody>();
+		foreach (string part in new[] { "WheelDustFrontCarAI", "WheelDustRearCarAI" }) Child(rival.gameObject, part).AddComponent<ParticleEmitter>();
+		Child(rival.gameObject, "BikerCarAI");
+		Child(rival.gameObject, "WheelColliderFrontCarAI").AddComponent<WheelCollider>().transform.localPosition = new Vector3(1.3f, -0.4f, 0);
+		Child(rival.gameObject, "WheelColliderRearCarAI").AddComponent<WheelCollider>().transform.localPosition = new Vector3(-1.3f, -0.4f, 0);
+		Child(rival.gameObject, "WheelFrontCarAI").AddComponent<WheelAlignmentFrontCarAIScript>();
+		Child(rival.gameObject, "WheelRearCarAI").AddComponent<WheelAlignmentRearCarAIScript>();
+		Child(rival.gameObject, "ShockFrontCarAI").AddComponent<ShockFrontCarAI>();
+		Child(rival.gameObject, "ShockRearCarAI").AddComponent<ShockRearCarAI>();
+	}
+
+	static void Bike()
+	{
+		var bike = Place<BmxScript>("Bmx");
+		bike.gameObject.AddComponent<Rigidbody2D>();
+		bike.transform.position = new Vector3(30, RideHeight, 2);
+		bike.WheelJoint2DFront = Child(bike.gameObject, "WheelFront2D").AddComponent<WheelJoint2D>();
+		bike.WheelJoint2DRear = Child(bike.gameObject, "WheelRear2D").AddComponent<WheelJoint2D>();
+	}
 }

@@ -80,6 +80,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		
 		// get "my" cameras's(Camera in my scene : Main Camera) CameraScript-script, thus I can later use its public functions/variables:
 		ScriptForCamera = (CameraScript)GameObject.Find("Main Camera").GetComponent(typeof(CameraScript) );
+		ScriptForMoon = (MoonScript)GameObject.Find("Moon").GetComponent(typeof(MoonScript));
 		
 		// get the touch input script (currently all in one object in the scene...)
 		TouchInput = (TouchInputScript)GameObject.Find("TouchInput").GetComponent(typeof(TouchInputScript) );
@@ -247,6 +248,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 			}
 		// update the transform of the car to which the camera script is pointing at, so that the camera can follow this particular car
 		ScriptForCamera.Target = ChosenCarObject.transform;
+		ScriptForMoon.ChosenCarTransform = ChosenCarObject.transform;
 		
 		// get the car script from the current chosen car
 		ScriptForCar = (CarScript)ChosenCarObject.GetComponent("CarScript");

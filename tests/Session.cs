@@ -60,10 +60,10 @@ public sealed class Session
 		return EngineHost.LastGuiPass.FirstOrDefault(c => c.Kind == kind && (c.Name == name || c.Name.StartsWith(name + "[")));
 	}
 
-	/// <summary>Taps the middle of the button drawn with that style.</summary>
-	public void Click(string style)
+	/// <summary>Taps the middle of the (n-th) button drawn with that style.</summary>
+	public void Click(string style, int n = 0)
 	{
-		GuiRecord button = Gui("Button", style);
+		GuiRecord button = EngineHost.LastGuiPass.Where(c => c.Kind == "Button" && (c.Name == style || c.Name.StartsWith(style + "["))).Skip(n).FirstOrDefault();
 		Assert.True(button != null, "no button " + style + " on screen");
 		Run("click " + (button.Rect.x + button.Rect.width / 2) + " " + (button.Rect.y + button.Rect.height / 2));
 	}
@@ -71,7 +71,7 @@ public sealed class Session
 	/// <summary>The number drawn in digit textures whose top edge is at that screen height.</summary>
 	public string Number(float top)
 	{
-		return string.Concat(EngineHost.LastGuiPass.Where(c => c.Kind == "DrawTexture" && c.Name.StartsWith("Numbers/") && Math.Abs(c.Rect.y - top) < 1)
+		return string.Concat(EngineHost.LastGuiPass.Where(c => c.Kind == "DrawTexture" && c.Name.Length == 9 && c.Name.StartsWith("Numbers/") && Math.Abs(c.Rect.y - top) < 1)
 			.OrderBy(c => c.Rect.x).Select(c => c.Name.Substring("Numbers/".Length)));
 	}
 
