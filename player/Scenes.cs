@@ -207,6 +207,15 @@ public static class Scenes
 
 		var cars = Enumerable.Range(0, 4).Select(Car).ToList();
 		manager.ListOfPlayerCarGameObjects = cars;
+		SpriteRenderer go250 = new GameObject("SpriteTextCheckpoint250mGo").AddComponent<SpriteRenderer>();
+		SpriteRenderer go500 = new GameObject("SpriteTextCheckpoint500mGo").AddComponent<SpriteRenderer>();
+		foreach (CarScript car in cars.Select(c => c.GetComponent<CarScript>()))
+		{
+			car.Checkpoint1TextGoGameObject = go250.gameObject;
+			car.Checkpoint1GoSpriteRenderer = go250;
+			car.Checkpoint2TextGoGameObject = go500.gameObject;
+			car.Checkpoint2GoSpriteRenderer = go500;
+		}
 		var trailers = new Dictionary<int, GameObject>();
 		foreach (int i in new[] { 0, 1, 3 }) trailers[i] = Trailer(i);
 
@@ -322,7 +331,7 @@ public static class Scenes
 		return trailer.gameObject;
 	}
 
-	/// <summary>A cargo group of crates, held above its carrier by a hinge.</summary>
+	/// <summary>A cargo group of crates (their particles come from the fill), held above its carrier by a hinge.</summary>
 	static void Cargo(string name, Rigidbody carrier, int items)
 	{
 		var group = new GameObject(name);
@@ -337,7 +346,6 @@ public static class Scenes
 			crate.transform.parent = group.transform;
 			crate.transform.localPosition = new Vector3(0.9f * i - 0.45f * (items - 1), 0, 0);
 			crate.gameObject.AddComponent<Collider>().size = new Vector3(0.8f, 0.8f, 1);
-			Child(crate.gameObject, "Particles").AddComponent<ParticleEmitter>();
 			Child(crate.gameObject, "Sprite").AddComponent<SpriteRenderer>();
 		}
 	}
