@@ -57,6 +57,10 @@ public sealed class Player
 		{
 			output("bad command: " + line);
 		}
+		catch (Exception e)
+		{
+			output("exception: " + e);
+		}
 	}
 
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }

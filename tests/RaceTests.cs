@@ -231,11 +231,15 @@ public class RaceTests
 	public void PauseFreezesTimeAndSoundAndBackLoadsTheResults()
 	{
 		var s = Race();
+		void TapPause()
+		{
+			s.Run("touch 738 56");
+			s.Frames(1);
+			s.Run("release");
+			s.Frames(1);
+		}
 		s.Frames(80);
-		s.Run("touch 738 56");
-		s.Frames(1);
-		s.Run("release");
-		s.Frames(1);
+		TapPause();
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(AudioListener.pause);
 		float x = Car.transform.position.x;
@@ -243,10 +247,8 @@ public class RaceTests
 		s.Frames(20);
 		Assert.Equal(x, Car.transform.position.x);
 		s.Run("release");
-		s.Run("touch 738 56");
+		TapPause();
 		s.Frames(1);
-		s.Run("release");
-		s.Frames(2);
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(AudioListener.pause);
 
