@@ -22,7 +22,7 @@ namespace UnityEngine
 		public static Action<string> Output = Console.WriteLine;
 
 		public static bool QuitRequested { get; internal set; }
-		public static int FrameCount { get; private set; }
+		static int FrameCount;
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();

@@ -5,16 +5,15 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { UpperCenter, MiddleLeft }
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { ScaleToFit }
 
 	public sealed class RectOffset
 	{
 		public int left;
 		public int right;
 		public int top;
-		public int bottom;
 	}
 
 	public sealed class GUIStyleState

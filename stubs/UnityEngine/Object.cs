@@ -48,9 +48,6 @@ namespace UnityEngine
 		readonly Transform ownTransform;
 
 		public string tag = "Untagged";
-		public int layer;
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{

@@ -9,13 +9,12 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Acceleration, VelocityChange }
 
 	public struct JointSpring
 	{
 		public float spring;
 		public float damper;
-		public float targetPosition;
 	}
 
 	public struct WheelFrictionCurve
@@ -31,10 +30,9 @@ namespace UnityEngine
 	public sealed class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
+		internal Vector3 angularVelocity;
 		public float mass = 1;
 		public float drag;
-		public float angularDrag = 0.05f;
 		public Vector3 centerOfMass;
 		public float maxAngularVelocity = 7;
 		public int solverIterationCount = 6;
@@ -52,7 +50,6 @@ namespace UnityEngine
 			{
 				case ForceMode.Force: return v * dt / mass;
 				case ForceMode.Acceleration: return v * dt;
-				case ForceMode.Impulse: return v / mass;
 				default: return v;
 			}
 		}
@@ -66,7 +63,7 @@ namespace UnityEngine
 		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
-		public Rigidbody attachedRigidbody
+		internal Rigidbody attachedRigidbody
 		{
 			get
 			{
@@ -141,7 +138,6 @@ namespace UnityEngine
 	public struct JointMotor2D
 	{
 		public float motorSpeed;
-		public float maxMotorTorque;
 	}
 
 	public sealed class WheelJoint2D : Component
@@ -174,6 +170,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
+		const float AngularDrag = 0.05f;
 		static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
 		static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
@@ -216,7 +213,7 @@ namespace UnityEngine
 				v.x = Math.Abs(v.x) <= slow ? 0 : v.x - Math.Sign(v.x) * slow;
 				rb.velocity = v * Math.Max(0, 1 - rb.drag * dt);
 
-				Vector3 spin = (rb.angularVelocity + rb.angularChange) * Math.Max(0, 1 - rb.angularDrag * dt);
+				Vector3 spin = (rb.angularVelocity + rb.angularChange) * Math.Max(0, 1 - AngularDrag * dt);
 				if (spin.magnitude > rb.maxAngularVelocity) spin = spin * (rb.maxAngularVelocity / spin.magnitude);
 				rb.angularVelocity = spin;
 				rb.velocityChange = Vector3.zero;
@@ -255,7 +252,6 @@ namespace UnityEngine
 					Collider a = boxes[i], b = boxes[j];
 					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
 					if ((ra == null && rb == null) || ra == rb) continue;
-					if (ignoredLayers.Contains((Math.Min(a.gameObject.layer, b.gameObject.layer), Math.Max(a.gameObject.layer, b.gameObject.layer)))) continue;
 					if (!Overlap(a, b)) continue;
 					now.Add((a, b));
 					if (a.tag == "Road" && rb != null) rb.touchesRoad = true;
