@@ -17,13 +17,22 @@ public sealed class Session
 		.Where(f => !f.IsLiteral && !f.IsInitOnly)
 		.Select(f => (f, f.GetValue(null))).ToList();
 
+	/// <summary>The prefs files of the last test run; an earlier run's are removed.</summary>
+	static readonly string prefsFolder = Path.Combine(Path.GetTempPath(), "game-tests-prefs");
+
+	static Session()
+	{
+		if (Directory.Exists(prefsFolder)) Directory.Delete(prefsFolder, true);
+		Directory.CreateDirectory(prefsFolder);
+	}
+
 	public readonly List<string> Lines = new List<string>();
 	public Player Player { get; private set; }
 
 	/// <summary>A new prefs file holding the given ints and strings; the scene is not loaded yet.</summary>
 	public Session(params (string key, object value)[] prefs)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"));
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(prefsFolder, Guid.NewGuid() + ".txt"));
 		NewProcess();
 		foreach (var (key, value) in prefs)
 			if (value is int n) PlayerPrefs.SetInt(key, n); else PlayerPrefs.SetString(key, (string)value);

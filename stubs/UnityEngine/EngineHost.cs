@@ -59,7 +59,11 @@ namespace UnityEngine
 		/// <summary>Forgets every object and pending action and restarts time, for a new session.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects) go.destroyed = true;
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear();
 			coroutines.Clear();
 			destroyQueue.Clear();
@@ -71,7 +75,7 @@ namespace UnityEngine
 			Input.Reset();
 			GUI.Reset();
 			Physics.Reset();
-			AudioListener.pause = false;
+			AudioListener.paused = false;
 			Random.Source = new System.Random(0);
 			AdMobAndroid.Reset();
 			PlayerPrefs.Reload();
