@@ -244,13 +244,14 @@ namespace UnityEngine
 		static void FindContacts()
 		{
 			List<Collider> boxes = Boxes();
+			List<Rigidbody> bodies = boxes.Select(c => c.attachedRigidbody).ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			foreach (Rigidbody rb in Active<Rigidbody>()) rb.touchesRoad = false;
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 				{
 					Collider a = boxes[i], b = boxes[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					Rigidbody ra = bodies[i], rb = bodies[j];
 					if ((ra == null && rb == null) || ra == rb) continue;
 					if (!Overlap(a, b)) continue;
 					now.Add((a, b));
