@@ -219,9 +219,9 @@ public class CarAIScript : MonoBehaviour
 
 		if (Up)
 		{
-			// IsBraking is true when the throttle matches the direction of travel; only false
+			// IsBraking is true when the throttle opposes the direction of travel; only false
 			// clears the brakes.
-			if (this.rigidbody.velocity.x >= 0)
+			if (this.rigidbody.velocity.x < 0)
 				IsBraking = true;
 			else
 				IsBraking = false;
@@ -232,7 +232,7 @@ public class CarAIScript : MonoBehaviour
 		else
 			if (Down)
 			{
-				if (this.rigidbody.velocity.x <= 0)
+				if (this.rigidbody.velocity.x > 0)
 					IsBraking = true;
 				else
 					IsBraking = false;

@@ -17,7 +17,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 	public IEnumerator OnTriggerEnter(Collider other)
 	{
 		// If a main game object has entered the "cylinder" in this game object, then main game object has a tag "Player"
-		if (other.tag == "Player")
+		if (other.tag == "Player" && RaceFinishedForPlayer == false)
 		{
 			RaceFinishedForPlayer = true;
 			
@@ -210,8 +210,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 			
 			// wait before showing the results
 			yield return new WaitForSeconds(2.5f);        
-			// Reached only after the sign animation and a 2.5 second pause; if the trigger fires
-			// again, a second coroutine also loads the scene.
+			// Reached only after the sign animation and a 2.5 second pause.
 			LoadResultsScene();
 		}
 	}

@@ -702,7 +702,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 				int tmp = CounterValueForDistance;
 			
 				// create the number-array:
-				for (int i=0; i < digits; i++)
+				for (int i=0; i < MaxNumberOfDigitsInArrayForDistance; i++)
 				{
 					ArrayOfDigitsOfCounterValueForDistance[i] = (tmp % 10);
 					tmp = tmp / 10;

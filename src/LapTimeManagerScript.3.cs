@@ -45,15 +45,13 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		// digit always stays visible, so a distance of 0 still shows one digit.
 		if (WThousands == 0)
 		{
-			// This indexes with the D digits, not the W digits, so the object hidden here depends
-			// on DThousands, DHundreds and DTens, which are set outside this method.
-			ListOfWThousands[DThousands].gameObject.SetActive(false);
+			ListOfWThousands[WThousands].gameObject.SetActive(false);
 			if (WHundreds == 0)
 			{
-				ListOfWHundreds[DHundreds].gameObject.SetActive(false);
+				ListOfWHundreds[WHundreds].gameObject.SetActive(false);
 				if (WTens == 0)
 				{
-					ListOfWTens[DTens].gameObject.SetActive(false);
+					ListOfWTens[WTens].gameObject.SetActive(false);
 				}
 			}
 		}

@@ -257,6 +257,8 @@ public class ResultsScript : MonoBehaviour {
 		}	
 		
 		Distance = ImportantStaticLevelVariablesScript.CounterDistance;
+		// The car can end behind the start, where the distance counter is negative; it counts as 0.
+		if (Distance < 0) Distance = 0;
 		NumberOfDigitsInDistance = Distance.ToString().Length;
 		ArrayOfDigitsInDistance = new int[NumberOfDigitsInDistance];
 		digitValue = (int) Distance;
@@ -273,6 +275,7 @@ public class ResultsScript : MonoBehaviour {
 		MoneyEarned = (int) (MoneyEarned + (StarsCollected*LapTimeManagerScript.StarValue));
 		
 		Distance = ImportantStaticLevelVariablesScript.CounterDistance;
+		if (Distance < 0) Distance = 0;
 		// Each unit of distance adds one money, for example 4 stars at 10 plus 120 distance gives
 		// 160.
 		MoneyEarned = (int) (MoneyEarned + (Distance*1));

@@ -181,6 +181,7 @@ public class SingleRaceScript : MonoBehaviour {
 			}
 			else
 			{
+				LoadingScreenOn = true;
 				Application.LoadLevel("SelectTrack");
 			}
 		}

@@ -21,7 +21,7 @@ public class RaceTests
 	}
 
 	/// <summary>The digits a HUD counter shows, highest place first.</summary>
-	static string Hud(string counter, params string[] places)
+	internal static string Hud(string counter, params string[] places)
 	{
 		Transform root = Session.Object("GUITextures").transform.Find(counter);
 		return string.Concat(places.Select(p => root.Find(p).Cast<Transform>().FirstOrDefault(t => t.gameObject.activeSelf)?.name));
@@ -252,9 +252,19 @@ public class RaceTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(AudioListener.pause);
 
+		s.Run(Gas);
+		s.Frames(5);
+		s.Run("release");
+		s.Run(Brake);
+		s.Frames(100);
+		Assert.True(ImportantStaticLevelVariablesScript.CounterDistance < 0);
+		s.Run("release");
 		s.Run("touch 58 56");
-		s.Frames(1);
+		s.Frames(2);
 		Assert.Contains("scene loaded: Results", s.Lines);
+		Assert.Equal("0", s.Number(156f));
+		Assert.Equal(0, PlayerPrefs.GetInt("Money", -1));
+		Assert.DoesNotContain(s.Lines, l => l.StartsWith("exception"));
 	}
 
 	[Fact]
@@ -298,10 +308,38 @@ public class RaceRuleTests
 		s.Frames(1);
 		Assert.Equal("-1040", Shown("10000") + Shown("1000") + Shown("100") + Shown("10") + Shown("1"));
 
-		Session.Find<LapTimeManagerScript>().ChosenCarObject.transform.position = new Vector3(-40, 0.9f, 0);
-		s.Frames(1);
+		LapTimeManagerScript manager = Session.Find<LapTimeManagerScript>();
+		Transform distance = Session.Object("GUITextures").transform.Find("DistanceDigits");
+		string Distance(float x)
+		{
+			manager.ChosenCarObject.transform.position = new Vector3(x, 0.9f, 0);
+			s.Frames(1);
+			return string.Concat(new[] { "1000", "100", "10", "1" }.Select(p => distance.Find(p).Cast<Transform>().FirstOrDefault(t => t.gameObject.activeSelf)?.name));
+		}
+		Assert.Equal("53", Distance(50));
+		Assert.Equal("100", Distance(97));
+		Assert.Equal("99", Distance(96));
+		Assert.Equal("0", Distance(-40));
 		Assert.Equal(-37, ImportantStaticLevelVariablesScript.CounterDistance);
-		Assert.Equal(0, Session.Find<LapTimeManagerScript>().CounterValueForDistance);
+		Assert.Equal(0, manager.CounterValueForDistance);
+
+		Assert.Equal("1293", Distance(1290));
+		manager.UpdateDistanceWholeDigits();
+		Assert.Equal("749", RaceTests.Hud("DistanceWholeDigits", "1000", "100", "10", "1"));
+	}
+
+	[Fact]
+	public void TheRivalCarsThrottleFreesTheBrakesOfAStop()
+	{
+		var s = Session.Start("0");
+		var rival = Session.Find<CarAIScript>();
+		rival.Stop = true;
+		s.Frames(1);
+		rival.Stop = false;
+		rival.Up = true;
+		s.Frames(1);
+		Assert.Equal(0, rival.WheelColliderFront.brakeTorque);
+		Assert.Equal(0, rival.WheelColliderRear.brakeTorque);
 	}
 
 	[Fact]
