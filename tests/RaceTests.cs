@@ -28,7 +28,7 @@ public class RaceTests
 	}
 
 	static string Stars() { return Hud("StarDigits", "10000", "1000", "100", "10", "1"); }
-	static string Distance() { return Hud("DistanceDigits", "1000", "100", "10", "1"); }
+	internal static string Distance() { return Hud("DistanceDigits", "1000", "100", "10", "1"); }
 
 	static bool Visible(string sprite) { return Session.Object(sprite).renderer.enabled; }
 
@@ -309,12 +309,11 @@ public class RaceRuleTests
 		Assert.Equal("-1040", Shown("10000") + Shown("1000") + Shown("100") + Shown("10") + Shown("1"));
 
 		LapTimeManagerScript manager = Session.Find<LapTimeManagerScript>();
-		Transform distance = Session.Object("GUITextures").transform.Find("DistanceDigits");
 		string Distance(float x)
 		{
 			manager.ChosenCarObject.transform.position = new Vector3(x, 0.9f, 0);
 			s.Frames(1);
-			return string.Concat(new[] { "1000", "100", "10", "1" }.Select(p => distance.Find(p).Cast<Transform>().FirstOrDefault(t => t.gameObject.activeSelf)?.name));
+			return RaceTests.Distance();
 		}
 		Assert.Equal("53", Distance(50));
 		Assert.Equal("100", Distance(97));
