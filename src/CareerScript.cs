@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -191,7 +190,7 @@ public class CareerScript : MonoBehaviour
 				ArrayOfInfoAboutCarLocked[ChosenCarIndex] = 0;
 				// The key is built as "Car" + index + "Locked", for example "Car2Locked". Awake
 				// reads the same pattern.
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Car", ChosenCarIndex.ToString()), "Locked"), 0);
+				PlayerPrefs.SetInt("Car" + ChosenCarIndex + "Locked", 0);
 				// The balance is read again from PlayerPrefs rather than from the Money field, so
 				// the saved value is what gets charged.
 				int money = PlayerPrefs.GetInt("Money", 0);
@@ -268,7 +267,7 @@ public class CareerScript : MonoBehaviour
 		for (int i = 0; i < ArrayOfCars.Length; i++)
 		{
 			// A car with no saved key defaults to 1, meaning locked.
-			ArrayOfInfoAboutCarLocked[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Car", i.ToString()), "Locked"), 1);
+			ArrayOfInfoAboutCarLocked[i] = PlayerPrefs.GetInt("Car" + i + "Locked", 1);
 		}
 		int money = PlayerPrefs.GetInt("Money", 0);
 		Money = money;

@@ -1,9 +1,6 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
 using UnityEngine;
-using UnityScript.Lang;
 public partial class LapTimeManagerScript : MonoBehaviour
 {
     /// <summary>
@@ -113,106 +110,39 @@ public partial class LapTimeManagerScript : MonoBehaviour
         // place maps entry n to ListOfNumberTextures[n]. ListOfNumberTextures needs at least ten
         // entries, or indexing it fails partway through a place.
         int i = 0;
+        foreach (GUITexture tex in ListOfDOnes)
         {
-            // Declared outside the try so the finally block can reach it even when GetEnumerator
-            // throws, in which case it is still null and the "is IDisposable" test is false.
-            IEnumerator onesEnumerator = default(IEnumerator);
-            try {
-                onesEnumerator = UnityRuntimeServices.GetEnumerator(ListOfDOnes);
-                while (onesEnumerator.MoveNext()) {
-                    // Entries that are not already a GUITexture are converted through Coerce
-                    // instead of a plain cast. An item that cannot be converted throws here and
-                    // leaves the later digits of this place and the later places untextured.
-                    GUITexture tex = (GUITexture)((object)(onesEnumerator.Current is GUITexture
-                        ? onesEnumerator.Current
-                        : Boo.Lang.Runtime.RuntimeServices.Coerce(onesEnumerator.Current, typeof(GUITexture))));
-                    // Only the texture is set here. The digit objects stay inactive from the
-                    // SetActive(false) calls above, so assigning a texture does not show the
-                    // digit.
-                    tex.guiTexture.texture = ListOfNumberTextures[i];
-                    // Hands the possibly coerced element back to the enumerator so the list entry
-                    // matches what was just edited.
-                    UnityRuntimeServices.Update(onesEnumerator, tex);
-                    // Advanced after the assignment, so the first item gets texture 0. After ten
-                    // items i is 10.
-                    i++;
-                }
-            }
-            finally {
-                // The enumerator is not guaranteed to be disposable, so Dispose is called only
-                // when the runtime type supports it.
-                if (onesEnumerator is System.IDisposable) {
-                    ((System.IDisposable) onesEnumerator).Dispose();
-                }
-            }
+            // Only the texture is set here. The digit objects stay inactive from the
+            // SetActive(false) calls above, so assigning a texture does not show the digit.
+            tex.guiTexture.texture = ListOfNumberTextures[i];
+            // Advanced after the assignment, so the first item gets texture 0. After ten items i
+            // is 10.
+            i++;
         }
         // Reset so the tens digits start again at texture 0 instead of going on from 10.
         i = 0;
+        foreach (GUITexture tex in ListOfDTens)
         {
-            IEnumerator tensEnumerator = default(IEnumerator);
-            try {
-                tensEnumerator = UnityRuntimeServices.GetEnumerator(ListOfDTens);
-                while (tensEnumerator.MoveNext()) {
-                    GUITexture tex = (GUITexture)((object)(tensEnumerator.Current is GUITexture
-                        ? tensEnumerator.Current
-                        : Boo.Lang.Runtime.RuntimeServices.Coerce(tensEnumerator.Current, typeof(GUITexture))));
-                    // Same mapping as the ones place: tens entry n gets the texture for numeral n.
-                    tex.guiTexture.texture = ListOfNumberTextures[i];
-                    UnityRuntimeServices.Update(tensEnumerator, tex);
-                    i++;
-                }
-            }
-            finally {
-                if (tensEnumerator is System.IDisposable) {
-                    ((System.IDisposable) tensEnumerator).Dispose();
-                }
-            }
+            // Same mapping as the ones place: tens entry n gets the texture for numeral n.
+            tex.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
         // Reset again before the hundreds place.
         i = 0;
+        foreach (GUITexture tex in ListOfDHundreds)
         {
-            IEnumerator hundredsEnumerator = default(IEnumerator);
-            try {
-                hundredsEnumerator = UnityRuntimeServices.GetEnumerator(ListOfDHundreds);
-                while (hundredsEnumerator.MoveNext()) {
-                    GUITexture tex = (GUITexture)((object)(hundredsEnumerator.Current is GUITexture
-                        ? hundredsEnumerator.Current
-                        : Boo.Lang.Runtime.RuntimeServices.Coerce(hundredsEnumerator.Current, typeof(GUITexture))));
-                    // Hundreds entry n gets texture n, using the same ten textures as the other
-                    // places.
-                    tex.guiTexture.texture = ListOfNumberTextures[i];
-                    UnityRuntimeServices.Update(hundredsEnumerator, tex);
-                    i++;
-                }
-            }
-            finally {
-                if (hundredsEnumerator is System.IDisposable) {
-                    ((System.IDisposable) hundredsEnumerator).Dispose();
-                }
-            }
+            // Hundreds entry n gets texture n, using the same ten textures as the other places.
+            tex.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
         // Reset again before the thousands place.
         i = 0;
+        foreach (GUITexture tex in ListOfDThousands)
         {
-            IEnumerator thousandsEnumerator = default(IEnumerator);
-            try {
-                thousandsEnumerator = UnityRuntimeServices.GetEnumerator(ListOfDThousands);
-                while (thousandsEnumerator.MoveNext()) {
-                    GUITexture tex = (GUITexture)((object)(thousandsEnumerator.Current is GUITexture
-                        ? thousandsEnumerator.Current
-                        : Boo.Lang.Runtime.RuntimeServices.Coerce(thousandsEnumerator.Current, typeof(GUITexture))));
-                    // Thousands entry n gets texture n. This is the last use of
-                    // ListOfNumberTextures in this setup.
-                    tex.guiTexture.texture = ListOfNumberTextures[i];
-                    UnityRuntimeServices.Update(thousandsEnumerator, tex);
-                    i++;
-                }
-            }
-            finally {
-                if (thousandsEnumerator is System.IDisposable) {
-                    ((System.IDisposable) thousandsEnumerator).Dispose();
-                }
-            }
+            // Thousands entry n gets texture n. This is the last use of ListOfNumberTextures in
+            // this setup.
+            tex.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
     }
 }

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Boo.Lang;
-using UnityScript;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 public partial class LapTimeManagerScript : MonoBehaviour
 {
