@@ -99,7 +99,7 @@ public class CareerScript : MonoBehaviour
 		{
 			// Each digit is placed 1.4% of screen width to the right of the previous one, so a
 			// four-digit amount covers about 7% of the width.
-			GUI.DrawTexture(new Rect(sw * (0.8f + (float)i * 0.014f), sh * 0.115f, sw * 0.03f, sh * 0.06f), ListOfNumberTextures[ArrayOfDigitsInMoneyNow[i]]);
+			GUI.DrawTexture(new Rect(sw * (0.8f + i * 0.014f), sh * 0.115f, sw * 0.03f, sh * 0.06f), ListOfNumberTextures[ArrayOfDigitsInMoneyNow[i]]);
 		}
 		GUI.DrawTexture(new Rect(sw * 0.06f, sh * 0.15f, sw * 0.3f, sh * 0.5f), CareerInfoBoardTexture);
 		GUI.DrawTexture(new Rect(sw * 0.385f, sh * 0.7f, sw * 0.32f, sh * 0.07f), ListOfCarPriceTextures[ChosenCarIndex]);

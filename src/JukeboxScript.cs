@@ -24,7 +24,7 @@ public class JukeboxScript : MonoBehaviour
 	{
 		// A copy that arrives with a reloaded scene is destroyed, so one source keeps playing
 		// across scenes.
-		if ((UnityEngine.Object)instance != (UnityEngine.Object)null && (UnityEngine.Object)instance != (UnityEngine.Object)this)
+		if (instance != null && instance != this)
 		{
 			UnityEngine.Object.Destroy(gameObject);
 			return;

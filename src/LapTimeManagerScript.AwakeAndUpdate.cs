@@ -437,15 +437,15 @@ public partial class LapTimeManagerScript : MonoBehaviour
 	{
 		// Race time runs from StartTimeForTimer, not from the level load. Example: loaded 4.0 s
 		// ago with StartTimeForTimer = 1.5 gives RaceTimeForCar = 2.5.
-		RaceTimeForCar = (float)Time.timeSinceLevelLoad - (float)StartTimeForTimer;
+		RaceTimeForCar = Time.timeSinceLevelLoad - StartTimeForTimer;
 		
 		// Worked example for 78.37 s: minutes 1, seconds 18, tens 1, ones 8, tenths (int)(783.7) %
 		// 10 = 3, shown as 1:18:3. ListOfRMinutes must hold an entry for every minute the race can
 		// reach.
 		RMinutes = (int)(RaceTimeForCar / 60);
 		RSeconds = (int)(RaceTimeForCar % 60);
-		RTensOfSeconds = (int)(RSeconds / 10);
-		ROnesOfSeconds = (int)(RSeconds % 10);
+		RTensOfSeconds = RSeconds / 10;
+		ROnesOfSeconds = RSeconds % 10;
 		ROneTenthOfSeconds = (int)(RaceTimeForCar * 10);
 		ROneTenthOfSeconds = ROneTenthOfSeconds % 10;
 		
@@ -485,7 +485,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 	public void UpdateCountdownTimerDigits()
 	{
 		// for a counter bar+digts, e.g. starting at 59:0
-		RaceTimeForCar = (float)Time.timeSinceLevelLoad - (float)StartTimeForTimer;
+		RaceTimeForCar = Time.timeSinceLevelLoad - StartTimeForTimer;
 		// Example for the 75 s track after 12.34 s of racing: 62.66 remaining, so CSeconds 62,
 		// tens 6, ones 2, tenths 6.
 		CountdownTimerCurrentValueFloat = CountdownTimerStartValueInSeconds - RaceTimeForCar;
@@ -498,8 +498,8 @@ public partial class LapTimeManagerScript : MonoBehaviour
 			CountdownTimerCurrentValueFloat = 0;
 		}
 		
-		CTensOfSeconds = (int)(CSeconds / 10);
-		COnesOfSeconds = (int)(CSeconds % 10);
+		CTensOfSeconds = CSeconds / 10;
+		COnesOfSeconds = CSeconds % 10;
 		COneTenthOfSeconds = (int)(CountdownTimerCurrentValueFloat * 10);
 		COneTenthOfSeconds = COneTenthOfSeconds % 10;
 		

@@ -18,7 +18,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		GUITextureCHolderOneTenthOfSeconds = (GUITexture)GameObject.Find("GUITextures/CountdownTimerDigits/OneTenthOfSeconds").GetComponent(typeof(GUITexture));
 		// The colon separator is loaded straight from Resources, not from ListOfNumberTextures, so
 		// it needs its own asset at "Numbers/DoublePoint".
-		GUITextureCHolderDoublePointSecond.guiTexture.texture = (Texture)(Texture2D)Resources.Load("Numbers/DoublePoint", typeof(Texture2D));
+		GUITextureCHolderDoublePointSecond.guiTexture.texture = (Texture2D)Resources.Load("Numbers/DoublePoint", typeof(Texture2D));
 		// The lists are appended to and never cleared. Calling this method twice gives twenty
 		// entries, and indexes 10 to 19 then point at duplicate children.
 		ListOfCOnesOfSeconds.Add((GUITexture)GameObject.Find("GUITextures/CountdownTimerDigits/OnesOfSeconds/0").GetComponent(typeof(GUITexture)));
@@ -92,13 +92,13 @@ public partial class LapTimeManagerScript : MonoBehaviour
 			// Child "n" gets number texture n only because the Add calls above ran in order 0 to
 			// 9. Reordering or skipping one of them makes the shown image differ from the index
 			// later code uses to pick it.
-			item.guiTexture.texture = (Texture)ListOfNumberTextures[num];
+			item.guiTexture.texture = ListOfNumberTextures[num];
 			num++;
 		}
 		num = 0;
 		foreach (GUITexture item2 in ListOfCOneTenthOfSeconds)
 		{
-			item2.guiTexture.texture = (Texture)ListOfNumberTextures[num];
+			item2.guiTexture.texture = ListOfNumberTextures[num];
 			num++;
 		}
 		num = 0;
@@ -106,7 +106,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		{
 			// The tens-of-seconds place also gets all ten textures, though the code shown does not
 			// limit which of them can appear.
-			item3.guiTexture.texture = (Texture)ListOfNumberTextures[num];
+			item3.guiTexture.texture = ListOfNumberTextures[num];
 			num++;
 		}
 	}
@@ -169,23 +169,22 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		// Loaded directly as a lone texture, so the health display works even if
 		// ListOfNumberTextures is ordered differently for slot 1. The holder itself is left active
 		// here; hiding it for values below 100 happens elsewhere, if at all.
-		GUITextureHolderHundreds.guiTexture.texture = (Texture)(Texture2D)Resources.Load("Numbers/1", typeof(Texture2D));
+		GUITextureHolderHundreds.guiTexture.texture = (Texture2D)Resources.Load("Numbers/1", typeof(Texture2D));
 		int num = 0;
 		foreach (GUITexture item in ListOfTens)
 		{
-			// Assumes ListOfNumberTextures[n] is the image for digit n; the list is cast element
-			// by element, so an entry of another type fails only at this cast.
-			item.guiTexture.texture = (Texture)ListOfNumberTextures[num];
+			// Assumes ListOfNumberTextures[n] is the image for digit n.
+			item.guiTexture.texture = ListOfNumberTextures[num];
 			num++;
 		}
 		num = 0;
 		foreach (GUITexture item2 in ListOfOnes)
 		{
-			item2.guiTexture.texture = (Texture)ListOfNumberTextures[num];
+			item2.guiTexture.texture = ListOfNumberTextures[num];
 			num++;
 		}
 		// The percent sign is set last and stays visible, since only the digit children were
 		// deactivated above.
-		GUITextureHolderPercent.guiTexture.texture = (Texture)(Texture2D)Resources.Load("Numbers/Percent", typeof(Texture2D));
+		GUITextureHolderPercent.guiTexture.texture = (Texture2D)Resources.Load("Numbers/Percent", typeof(Texture2D));
 	}
 }

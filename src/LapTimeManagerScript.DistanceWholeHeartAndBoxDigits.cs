@@ -9,25 +9,25 @@ public partial class LapTimeManagerScript : MonoBehaviour
 	/// </summary>
 	public virtual void InitializeDistanceWholeDigits()
     {
-        GUITextureWHolderKaarisulkuVasen = ((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/KaarisulkuVasen").GetComponent(typeof(GUITexture))));
-        GUITextureWHolderOnes = ((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1").GetComponent(typeof(GUITexture))));
-        GUITextureWHolderTens = ((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10").GetComponent(typeof(GUITexture))));
-        GUITextureWHolderHundreds = ((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100").GetComponent(typeof(GUITexture))));
-        GUITextureWHolderThousands = ((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000").GetComponent(typeof(GUITexture))));
-        GUITextureWHolderKaarisulkuOikea = ((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/KaarisulkuOikea").GetComponent(typeof(GUITexture))));
+        GUITextureWHolderKaarisulkuVasen = (GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/KaarisulkuVasen").GetComponent(typeof(GUITexture));
+        GUITextureWHolderOnes = (GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1").GetComponent(typeof(GUITexture));
+        GUITextureWHolderTens = (GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10").GetComponent(typeof(GUITexture));
+        GUITextureWHolderHundreds = (GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100").GetComponent(typeof(GUITexture));
+        GUITextureWHolderThousands = (GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000").GetComponent(typeof(GUITexture));
+        GUITextureWHolderKaarisulkuOikea = (GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/KaarisulkuOikea").GetComponent(typeof(GUITexture));
 	
         // Each digit image is added in order 0 to 9, so a digit's value is its list index. The
         // texture loops below and any display code rely on that mapping.
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/0").GetComponent(typeof(GUITexture)))));
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/1").GetComponent(typeof(GUITexture)))));
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/2").GetComponent(typeof(GUITexture)))));
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/3").GetComponent(typeof(GUITexture)))));
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/4").GetComponent(typeof(GUITexture)))));
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/5").GetComponent(typeof(GUITexture)))));
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/6").GetComponent(typeof(GUITexture)))));
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/7").GetComponent(typeof(GUITexture)))));
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/8").GetComponent(typeof(GUITexture)))));
-        ListOfWOnes.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1/9").GetComponent(typeof(GUITexture)))));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/0").GetComponent(typeof(GUITexture)));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/1").GetComponent(typeof(GUITexture)));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/2").GetComponent(typeof(GUITexture)));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/3").GetComponent(typeof(GUITexture)));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/4").GetComponent(typeof(GUITexture)));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/5").GetComponent(typeof(GUITexture)));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/6").GetComponent(typeof(GUITexture)));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/7").GetComponent(typeof(GUITexture)));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/8").GetComponent(typeof(GUITexture)));
+        ListOfWOnes.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1/9").GetComponent(typeof(GUITexture)));
         // The images are hidden only after all ten are found. GameObject.Find skips inactive
         // objects, so hiding one before finding the next would break any later lookup that passes
         // through it.
@@ -43,16 +43,16 @@ public partial class LapTimeManagerScript : MonoBehaviour
         ListOfWOnes[9].gameObject.SetActive(false);
         // The lists are only appended to, never cleared. Calling this method twice would put 20
         // entries in each list, and indexes 10 to 19 would get no texture.
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/0").GetComponent(typeof(GUITexture)))));
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/1").GetComponent(typeof(GUITexture)))));
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/2").GetComponent(typeof(GUITexture)))));
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/3").GetComponent(typeof(GUITexture)))));
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/4").GetComponent(typeof(GUITexture)))));
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/5").GetComponent(typeof(GUITexture)))));
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/6").GetComponent(typeof(GUITexture)))));
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/7").GetComponent(typeof(GUITexture)))));
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/8").GetComponent(typeof(GUITexture)))));
-        ListOfWTens.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/10/9").GetComponent(typeof(GUITexture)))));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/0").GetComponent(typeof(GUITexture)));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/1").GetComponent(typeof(GUITexture)));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/2").GetComponent(typeof(GUITexture)));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/3").GetComponent(typeof(GUITexture)));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/4").GetComponent(typeof(GUITexture)));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/5").GetComponent(typeof(GUITexture)));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/6").GetComponent(typeof(GUITexture)));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/7").GetComponent(typeof(GUITexture)));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/8").GetComponent(typeof(GUITexture)));
+        ListOfWTens.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/10/9").GetComponent(typeof(GUITexture)));
         ListOfWTens[0].gameObject.SetActive(false);
         ListOfWTens[1].gameObject.SetActive(false);
         ListOfWTens[2].gameObject.SetActive(false);
@@ -63,16 +63,16 @@ public partial class LapTimeManagerScript : MonoBehaviour
         ListOfWTens[7].gameObject.SetActive(false);
         ListOfWTens[8].gameObject.SetActive(false);
         ListOfWTens[9].gameObject.SetActive(false);
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/0").GetComponent(typeof(GUITexture)))));
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/1").GetComponent(typeof(GUITexture)))));
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/2").GetComponent(typeof(GUITexture)))));
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/3").GetComponent(typeof(GUITexture)))));
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/4").GetComponent(typeof(GUITexture)))));
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/5").GetComponent(typeof(GUITexture)))));
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/6").GetComponent(typeof(GUITexture)))));
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/7").GetComponent(typeof(GUITexture)))));
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/8").GetComponent(typeof(GUITexture)))));
-        ListOfWHundreds.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/100/9").GetComponent(typeof(GUITexture)))));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/0").GetComponent(typeof(GUITexture)));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/1").GetComponent(typeof(GUITexture)));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/2").GetComponent(typeof(GUITexture)));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/3").GetComponent(typeof(GUITexture)));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/4").GetComponent(typeof(GUITexture)));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/5").GetComponent(typeof(GUITexture)));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/6").GetComponent(typeof(GUITexture)));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/7").GetComponent(typeof(GUITexture)));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/8").GetComponent(typeof(GUITexture)));
+        ListOfWHundreds.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/100/9").GetComponent(typeof(GUITexture)));
         ListOfWHundreds[0].gameObject.SetActive(false);
         ListOfWHundreds[1].gameObject.SetActive(false);
         ListOfWHundreds[2].gameObject.SetActive(false);
@@ -83,16 +83,16 @@ public partial class LapTimeManagerScript : MonoBehaviour
         ListOfWHundreds[7].gameObject.SetActive(false);
         ListOfWHundreds[8].gameObject.SetActive(false);
         ListOfWHundreds[9].gameObject.SetActive(false);
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/0").GetComponent(typeof(GUITexture)))));
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/1").GetComponent(typeof(GUITexture)))));
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/2").GetComponent(typeof(GUITexture)))));
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/3").GetComponent(typeof(GUITexture)))));
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/4").GetComponent(typeof(GUITexture)))));
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/5").GetComponent(typeof(GUITexture)))));
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/6").GetComponent(typeof(GUITexture)))));
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/7").GetComponent(typeof(GUITexture)))));
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/8").GetComponent(typeof(GUITexture)))));
-        ListOfWThousands.Add(((GUITexture)(GameObject.Find("GUITextures/DistanceWholeDigits/1000/9").GetComponent(typeof(GUITexture)))));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/0").GetComponent(typeof(GUITexture)));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/1").GetComponent(typeof(GUITexture)));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/2").GetComponent(typeof(GUITexture)));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/3").GetComponent(typeof(GUITexture)));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/4").GetComponent(typeof(GUITexture)));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/5").GetComponent(typeof(GUITexture)));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/6").GetComponent(typeof(GUITexture)));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/7").GetComponent(typeof(GUITexture)));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/8").GetComponent(typeof(GUITexture)));
+        ListOfWThousands.Add((GUITexture)GameObject.Find("GUITextures/DistanceWholeDigits/1000/9").GetComponent(typeof(GUITexture)));
         ListOfWThousands[0].gameObject.SetActive(false);
         ListOfWThousands[1].gameObject.SetActive(false);
         ListOfWThousands[2].gameObject.SetActive(false);
@@ -105,36 +105,34 @@ public partial class LapTimeManagerScript : MonoBehaviour
         ListOfWThousands[9].gameObject.SetActive(false);
         // Resources.Load returns null when no Texture2D exists at that path under a Resources
         // folder, which would leave the left bracket blank.
-        GUITextureWHolderKaarisulkuVasen.guiTexture.texture = ((Texture2D)(Resources.Load("Numbers/KaarisulkuVasen", typeof(Texture2D))));
+        GUITextureWHolderKaarisulkuVasen.guiTexture.texture = (Texture2D)Resources.Load("Numbers/KaarisulkuVasen", typeof(Texture2D));
         // The counter i makes list index equal texture index, so the image for digit 7 shows
         // ListOfNumberTextures[7]. It is reset before each place-value list.
         int i = 0;
         foreach (GUITexture t in ListOfWOnes)
         {
-            // The cast assumes every element of ListOfNumberTextures is a Texture. A non-texture
-            // element throws InvalidCastException here.
-            t.guiTexture.texture = (Texture)ListOfNumberTextures[i];
-            i = (i + 1);
+            t.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
         i = 0;
         foreach (GUITexture t in ListOfWTens)
         {
-            t.guiTexture.texture = (Texture)ListOfNumberTextures[i];
-            i = (i + 1);
+            t.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
         i = 0;
         foreach (GUITexture t in ListOfWHundreds)
         {
-            t.guiTexture.texture = (Texture)ListOfNumberTextures[i];
-            i = (i + 1);
+            t.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
         i = 0;
         foreach (GUITexture t in ListOfWThousands)
         {
-            t.guiTexture.texture = (Texture)ListOfNumberTextures[i];
-            i = (i + 1);
+            t.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
-        GUITextureWHolderKaarisulkuOikea.guiTexture.texture = ((Texture2D)(Resources.Load("Numbers/KaarisulkuOikea", typeof(Texture2D))));
+        GUITextureWHolderKaarisulkuOikea.guiTexture.texture = (Texture2D)Resources.Load("Numbers/KaarisulkuOikea", typeof(Texture2D));
     }
     
 	/// <summary>
@@ -144,42 +142,42 @@ public partial class LapTimeManagerScript : MonoBehaviour
 	/// </summary>
 	public virtual void InitializeHeartDigits()
     {
-        GUITextureHHolderFirstNumber = ((GUITexture)(GameObject.Find("GUITextures/HeartDigits/1").GetComponent(typeof(GUITexture))));
-        GUITextureHHolderSlash = ((GUITexture)(GameObject.Find("GUITextures/HeartDigits/Slash").GetComponent(typeof(GUITexture))));
-        GUITextureHHolderSecondNumber = ((GUITexture)(GameObject.Find("GUITextures/HeartDigits/2").GetComponent(typeof(GUITexture))));
+        GUITextureHHolderFirstNumber = (GUITexture)GameObject.Find("GUITextures/HeartDigits/1").GetComponent(typeof(GUITexture));
+        GUITextureHHolderSlash = (GUITexture)GameObject.Find("GUITextures/HeartDigits/Slash").GetComponent(typeof(GUITexture));
+        GUITextureHHolderSecondNumber = (GUITexture)GameObject.Find("GUITextures/HeartDigits/2").GetComponent(typeof(GUITexture));
         // Only five first-number images (0 to 4) are added, so a heart value above 4 has no image
         // to show.
-        ListOfHFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/HeartDigits/1/0").GetComponent(typeof(GUITexture)))));
-        ListOfHFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/HeartDigits/1/1").GetComponent(typeof(GUITexture)))));
-        ListOfHFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/HeartDigits/1/2").GetComponent(typeof(GUITexture)))));
-        ListOfHFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/HeartDigits/1/3").GetComponent(typeof(GUITexture)))));
-        ListOfHFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/HeartDigits/1/4").GetComponent(typeof(GUITexture)))));
+        ListOfHFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/HeartDigits/1/0").GetComponent(typeof(GUITexture)));
+        ListOfHFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/HeartDigits/1/1").GetComponent(typeof(GUITexture)));
+        ListOfHFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/HeartDigits/1/2").GetComponent(typeof(GUITexture)));
+        ListOfHFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/HeartDigits/1/3").GetComponent(typeof(GUITexture)));
+        ListOfHFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/HeartDigits/1/4").GetComponent(typeof(GUITexture)));
         ListOfHFirstNumber[0].gameObject.SetActive(false);
         ListOfHFirstNumber[1].gameObject.SetActive(false);
         ListOfHFirstNumber[2].gameObject.SetActive(false);
         ListOfHFirstNumber[3].gameObject.SetActive(false);
         ListOfHFirstNumber[4].gameObject.SetActive(false);
-        ListOfHSlash.Add(((GUITexture)(GameObject.Find("GUITextures/HeartDigits/Slash/Slash").GetComponent(typeof(GUITexture)))));
+        ListOfHSlash.Add((GUITexture)GameObject.Find("GUITextures/HeartDigits/Slash/Slash").GetComponent(typeof(GUITexture)));
         ListOfHSlash[0].gameObject.SetActive(false);
         // The second heart number holds only the object named "4", so ListOfHSecondNumber has one
         // entry at index 0, not a digit-indexed list. Any code that looks up this list by digit
         // value must use index 0.
-        ListOfHSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/HeartDigits/2/4").GetComponent(typeof(GUITexture)))));
+        ListOfHSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/HeartDigits/2/4").GetComponent(typeof(GUITexture)));
         ListOfHSecondNumber[0].gameObject.SetActive(false);
         // Texture assignment happens after the hiding calls; SetActive(false) does not stop a
         // component from taking a texture.
         int i = 0;
         foreach (GUITexture t in ListOfHFirstNumber)
         {
-            t.guiTexture.texture = (Texture)ListOfNumberTextures[i];
-            i = (i + 1);
+            t.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
         // Index 10 in ListOfNumberTextures is the slash image, so that list must hold at least 11
         // entries: digits 0 to 9 first, then the slash.
-        ListOfHSlash[0].guiTexture.texture = (Texture)ListOfNumberTextures[10];
+        ListOfHSlash[0].guiTexture.texture = ListOfNumberTextures[10];
         // Index 4 is used because the only second-number image is the "4" object. The texture
         // index matches the object name, not the position in the list.
-        ListOfHSecondNumber[0].guiTexture.texture = (Texture)ListOfNumberTextures[4];
+        ListOfHSecondNumber[0].guiTexture.texture = ListOfNumberTextures[4];
     }
     
 	/// <summary>
@@ -188,20 +186,20 @@ public partial class LapTimeManagerScript : MonoBehaviour
 	/// </summary>
 	public virtual void InitializeBoxDigits()
     {
-        GUITextureBHolderFirstNumber = ((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1").GetComponent(typeof(GUITexture))));
-        GUITextureBHolderSlash = ((GUITexture)(GameObject.Find("GUITextures/BoxDigits/Slash").GetComponent(typeof(GUITexture))));
-        GUITextureBHolderSecondNumber = ((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2").GetComponent(typeof(GUITexture))));
+        GUITextureBHolderFirstNumber = (GUITexture)GameObject.Find("GUITextures/BoxDigits/1").GetComponent(typeof(GUITexture));
+        GUITextureBHolderSlash = (GUITexture)GameObject.Find("GUITextures/BoxDigits/Slash").GetComponent(typeof(GUITexture));
+        GUITextureBHolderSecondNumber = (GUITexture)GameObject.Find("GUITextures/BoxDigits/2").GetComponent(typeof(GUITexture));
         // Only digits 0 to 8 exist here, so indexing ListOfBFirstNumber or ListOfBSecondNumber
         // with 9 throws ArgumentOutOfRangeException.
-        ListOfBFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1/0").GetComponent(typeof(GUITexture)))));
-        ListOfBFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1/1").GetComponent(typeof(GUITexture)))));
-        ListOfBFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1/2").GetComponent(typeof(GUITexture)))));
-        ListOfBFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1/3").GetComponent(typeof(GUITexture)))));
-        ListOfBFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1/4").GetComponent(typeof(GUITexture)))));
-        ListOfBFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1/5").GetComponent(typeof(GUITexture)))));
-        ListOfBFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1/6").GetComponent(typeof(GUITexture)))));
-        ListOfBFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1/7").GetComponent(typeof(GUITexture)))));
-        ListOfBFirstNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/1/8").GetComponent(typeof(GUITexture)))));
+        ListOfBFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/1/0").GetComponent(typeof(GUITexture)));
+        ListOfBFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/1/1").GetComponent(typeof(GUITexture)));
+        ListOfBFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/1/2").GetComponent(typeof(GUITexture)));
+        ListOfBFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/1/3").GetComponent(typeof(GUITexture)));
+        ListOfBFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/1/4").GetComponent(typeof(GUITexture)));
+        ListOfBFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/1/5").GetComponent(typeof(GUITexture)));
+        ListOfBFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/1/6").GetComponent(typeof(GUITexture)));
+        ListOfBFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/1/7").GetComponent(typeof(GUITexture)));
+        ListOfBFirstNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/1/8").GetComponent(typeof(GUITexture)));
         ListOfBFirstNumber[0].gameObject.SetActive(false);
         ListOfBFirstNumber[1].gameObject.SetActive(false);
         ListOfBFirstNumber[2].gameObject.SetActive(false);
@@ -211,17 +209,17 @@ public partial class LapTimeManagerScript : MonoBehaviour
         ListOfBFirstNumber[6].gameObject.SetActive(false);
         ListOfBFirstNumber[7].gameObject.SetActive(false);
         ListOfBFirstNumber[8].gameObject.SetActive(false);
-        ListOfBSlash.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/Slash/Slash").GetComponent(typeof(GUITexture)))));
+        ListOfBSlash.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/Slash/Slash").GetComponent(typeof(GUITexture)));
         ListOfBSlash[0].gameObject.SetActive(false);
-        ListOfBSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2/0").GetComponent(typeof(GUITexture)))));
-        ListOfBSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2/1").GetComponent(typeof(GUITexture)))));
-        ListOfBSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2/2").GetComponent(typeof(GUITexture)))));
-        ListOfBSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2/3").GetComponent(typeof(GUITexture)))));
-        ListOfBSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2/4").GetComponent(typeof(GUITexture)))));
-        ListOfBSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2/5").GetComponent(typeof(GUITexture)))));
-        ListOfBSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2/6").GetComponent(typeof(GUITexture)))));
-        ListOfBSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2/7").GetComponent(typeof(GUITexture)))));
-        ListOfBSecondNumber.Add(((GUITexture)(GameObject.Find("GUITextures/BoxDigits/2/8").GetComponent(typeof(GUITexture)))));
+        ListOfBSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/2/0").GetComponent(typeof(GUITexture)));
+        ListOfBSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/2/1").GetComponent(typeof(GUITexture)));
+        ListOfBSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/2/2").GetComponent(typeof(GUITexture)));
+        ListOfBSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/2/3").GetComponent(typeof(GUITexture)));
+        ListOfBSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/2/4").GetComponent(typeof(GUITexture)));
+        ListOfBSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/2/5").GetComponent(typeof(GUITexture)));
+        ListOfBSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/2/6").GetComponent(typeof(GUITexture)));
+        ListOfBSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/2/7").GetComponent(typeof(GUITexture)));
+        ListOfBSecondNumber.Add((GUITexture)GameObject.Find("GUITextures/BoxDigits/2/8").GetComponent(typeof(GUITexture)));
         ListOfBSecondNumber[0].gameObject.SetActive(false);
         ListOfBSecondNumber[1].gameObject.SetActive(false);
         ListOfBSecondNumber[2].gameObject.SetActive(false);
@@ -234,15 +232,15 @@ public partial class LapTimeManagerScript : MonoBehaviour
         int i = 0;
         foreach (GUITexture t in ListOfBFirstNumber)
         {
-            t.guiTexture.texture = (Texture)ListOfNumberTextures[i];
-            i = (i + 1);
+            t.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
-        ListOfBSlash[0].guiTexture.texture = (Texture)ListOfNumberTextures[10];
+        ListOfBSlash[0].guiTexture.texture = ListOfNumberTextures[10];
         i = 0;
         foreach (GUITexture t in ListOfBSecondNumber)
         {
-            t.guiTexture.texture = (Texture)ListOfNumberTextures[i];
-            i = (i + 1);
+            t.guiTexture.texture = ListOfNumberTextures[i];
+            i++;
         }
     }
     

@@ -292,7 +292,7 @@ public class ResultsScript : MonoBehaviour {
 
 		int MoneyNotDividedYet = PlayerPrefs.GetInt("Money", 0);//USER PROGRESS
 		// The earned amount is added to the saved total, so every visit to this screen pays again.
-		MoneyNotDividedYet = (int) (MoneyNotDividedYet + (MoneyEarned)); 
+		MoneyNotDividedYet = MoneyNotDividedYet + MoneyEarned; 
 		PlayerPrefs.SetInt("Money", MoneyNotDividedYet);//USER PROGRESS
 		MoneyNow = MoneyNotDividedYet;//USER PROGRESS
 		

@@ -136,7 +136,7 @@ public class SelectCarScript : MonoBehaviour{
         GUI.DrawTexture(new Rect(sw*0.75f, sh*0.05f, sw*0.32f, sh*0.07f), TextureMoney);
 
         //2)
-        for(int d=0;d<(int)NumberOfDigitsInMoneyNow;d+=1)
+        for(int d=0;d<NumberOfDigitsInMoneyNow;d+=1)
         {
             // Each digit texture is picked by the digit value 0-9 and spaced 1.4% of the screen
             // width apart. The number starts at 85% of the width.

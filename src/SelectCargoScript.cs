@@ -122,8 +122,8 @@ public class SelectCargoScript : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		sw = (float)Screen.width;
-		sh = (float)Screen.height;
+		sw = Screen.width;
+		sh = Screen.height;
 		
 		// pixelInset is a struct, so it is copied, changed and assigned back. This makes the
 		// background fill the current screen size on every GUI pass, which follows rotation or
@@ -404,8 +404,8 @@ public class SelectCargoScript : MonoBehaviour
 		 }; 
 		
 		
-		sw = (float)Screen.width;
-		sh = (float)Screen.height;
+		sw = Screen.width;
+		sh = Screen.height;
 		Rect backgroundInset = GUITextureBackgroundImage.pixelInset;
 		backgroundInset.width = sw;
 		GUITextureBackgroundImage.pixelInset = backgroundInset;

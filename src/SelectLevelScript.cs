@@ -208,7 +208,7 @@ public class SelectLevelScript : MonoBehaviour {
         float NormalScreenWidth = 800;
         // The font scales from an 800-pixel reference width. At 1600 pixels wide, the base size is
         // doubled.
-        float ConversionRateBetweenRealAndNormalScreenWidth = (float)Screen.width / NormalScreenWidth;
+        float ConversionRateBetweenRealAndNormalScreenWidth = Screen.width / NormalScreenWidth;
 
         SkinRateWindow.label.alignment = TextAnchor.UpperCenter;
         SkinRateWindow.label.padding.top = (int)(RateWindowRect.width * 0.03f);

@@ -157,7 +157,7 @@ public class SelectMoreLevelScript : MonoBehaviour {
     virtual public void DrawRateWindow() {
         // The font scales from an 800-pixel reference width.
         float NormalScreenWidth = 800;
-        float ConversionRateBetweenRealAndNormalScreenWidth = (float)Screen.width / NormalScreenWidth;
+        float ConversionRateBetweenRealAndNormalScreenWidth = Screen.width / NormalScreenWidth;
 
         SkinRateWindow.label.alignment = TextAnchor.UpperCenter;
         SkinRateWindow.label.padding.top = (int)(RateWindowRect.width * 0.03f);
