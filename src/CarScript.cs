@@ -180,36 +180,30 @@ public class CarScript : MonoBehaviour
 			
 			// JointSpring and WheelFrictionCurve are structs. The property returns a copy, so it
 			// must be read, changed and assigned back, or the change is lost.
-			var tempSpringWC = new JointSpring();
-			tempSpringWC = WheelColliderFront.suspensionSpring;
+			var tempSpringFront = WheelColliderFront.suspensionSpring;
 			// Each suspension level adds 500 spring and 25 damper. Example: level 3 gives spring
 			// 6500 and damper 125 for this car. A missing key reads as level 0.
-			tempSpringWC.spring = 5000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
-			WheelColliderFront.suspensionSpring = tempSpringWC;
-			var tempSpringWC0 = new JointSpring();
-			tempSpringWC0 = WheelColliderRear.suspensionSpring;
-			tempSpringWC0.spring = 5000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
-			WheelColliderRear.suspensionSpring = tempSpringWC0;
+			tempSpringFront.spring = 5000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
+			WheelColliderFront.suspensionSpring = tempSpringFront;
+			var tempSpringRear = WheelColliderRear.suspensionSpring;
+			tempSpringRear.spring = 5000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
+			WheelColliderRear.suspensionSpring = tempSpringRear;
 			
 			// Re-reads the spring that was just assigned, so setting the damper keeps the upgraded
 			// spring value.
-			var tempSpringWC1 = new JointSpring();
-			tempSpringWC1 = WheelColliderFront.suspensionSpring;
-			tempSpringWC1.damper = 50 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25 );
-			WheelColliderFront.suspensionSpring = tempSpringWC1;
-			var tempSpringWC2 = new JointSpring();
-			tempSpringWC2 = WheelColliderRear.suspensionSpring;
-			tempSpringWC2.damper = 50 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25 );
-			WheelColliderRear.suspensionSpring = tempSpringWC2;
+			var tempDamperFront = WheelColliderFront.suspensionSpring;
+			tempDamperFront.damper = 50 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25 );
+			WheelColliderFront.suspensionSpring = tempDamperFront;
+			var tempDamperRear = WheelColliderRear.suspensionSpring;
+			tempDamperRear.damper = 50 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25 );
+			WheelColliderRear.suspensionSpring = tempDamperRear;
 			
-			var tempForwardFrictionFront = new WheelFrictionCurve();
-			tempForwardFrictionFront = WheelColliderFront.forwardFriction;
+			var tempForwardFrictionFront = WheelColliderFront.forwardFriction;
 			// Each tire level adds 0.0005 front and 0.00125 rear stiffness. Example: level 4 gives
 			// 0.009 front and 0.02 rear.
 			tempForwardFrictionFront.stiffness = 0.007f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.0005f );
 			WheelColliderFront.forwardFriction = tempForwardFrictionFront;
-			var tempForwardFrictionRear = new WheelFrictionCurve();
-			tempForwardFrictionRear = WheelColliderRear.forwardFriction;
+			var tempForwardFrictionRear = WheelColliderRear.forwardFriction;
 			tempForwardFrictionRear.stiffness = 0.015f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.00125f );
 			WheelColliderRear.forwardFriction = tempForwardFrictionRear;
 			
@@ -234,32 +228,26 @@ public class CarScript : MonoBehaviour
 			RigidbodyVelocityLimiterDefault = 900;
 			RigidbodyReverseVelocityLimiterDefault = 400;
 			
-			var tempSpringWC7 = new JointSpring();
-			tempSpringWC7 = WheelColliderFront.suspensionSpring;
-			tempSpringWC7.spring = 5000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
-			WheelColliderFront.suspensionSpring = tempSpringWC7;
-			var tempSpringWC8 = new JointSpring();
-			tempSpringWC8 = WheelColliderRear.suspensionSpring;
-			tempSpringWC8.spring = 3000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
-			WheelColliderRear.suspensionSpring = tempSpringWC8;
+			var tempSpringFront = WheelColliderFront.suspensionSpring;
+			tempSpringFront.spring = 5000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
+			WheelColliderFront.suspensionSpring = tempSpringFront;
+			var tempSpringRear = WheelColliderRear.suspensionSpring;
+			tempSpringRear.spring = 3000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
+			WheelColliderRear.suspensionSpring = tempSpringRear;
 			
-			var tempSpringWC9 = new JointSpring();
-			tempSpringWC9 = WheelColliderFront.suspensionSpring;
-			tempSpringWC9.damper = 25 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
-			WheelColliderFront.suspensionSpring = tempSpringWC9;
-			var tempSpringWC10 = new JointSpring();
-			tempSpringWC10 = WheelColliderRear.suspensionSpring;
-			tempSpringWC10.damper = 25 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
-			WheelColliderRear.suspensionSpring = tempSpringWC10;
+			var tempDamperFront = WheelColliderFront.suspensionSpring;
+			tempDamperFront.damper = 25 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
+			WheelColliderFront.suspensionSpring = tempDamperFront;
+			var tempDamperRear = WheelColliderRear.suspensionSpring;
+			tempDamperRear.damper = 25 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
+			WheelColliderRear.suspensionSpring = tempDamperRear;
 			
-			var tempForwardFrictionFront11 = new WheelFrictionCurve();
-			tempForwardFrictionFront11 = WheelColliderFront.forwardFriction;
-			tempForwardFrictionFront11.stiffness = 0.008f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.0005f );
-			WheelColliderFront.forwardFriction = tempForwardFrictionFront11;
-			var tempForwardFrictionRear12 = new WheelFrictionCurve();
-			tempForwardFrictionRear12 = WheelColliderRear.forwardFriction;
-			tempForwardFrictionRear12.stiffness = 0.018f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.00125f );
-			WheelColliderRear.forwardFriction = tempForwardFrictionRear12;
+			var tempForwardFrictionFront = WheelColliderFront.forwardFriction;
+			tempForwardFrictionFront.stiffness = 0.008f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.0005f );
+			WheelColliderFront.forwardFriction = tempForwardFrictionFront;
+			var tempForwardFrictionRear = WheelColliderRear.forwardFriction;
+			tempForwardFrictionRear.stiffness = 0.018f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.00125f );
+			WheelColliderRear.forwardFriction = tempForwardFrictionRear;
 			
 			WheelColliderTrailerForCar1 = GameObject.Find("WheelColliderTrailerForCar1").GetComponent("WheelCollider") as WheelCollider;
 		}
@@ -280,32 +268,26 @@ public class CarScript : MonoBehaviour
 			RigidbodyVelocityLimiterDefault = 900;
 			RigidbodyReverseVelocityLimiterDefault = 400;
 			
-			var tempSpringWC13 = new JointSpring();
-			tempSpringWC13 = WheelColliderFront.suspensionSpring;
-			tempSpringWC13.spring = 4000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
-			WheelColliderFront.suspensionSpring = tempSpringWC13;
-			var tempSpringWC14 = new JointSpring();
-			tempSpringWC14 = WheelColliderRear.suspensionSpring;
-			tempSpringWC14.spring = 4500 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
-			WheelColliderRear.suspensionSpring = tempSpringWC14;
+			var tempSpringFront = WheelColliderFront.suspensionSpring;
+			tempSpringFront.spring = 4000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
+			WheelColliderFront.suspensionSpring = tempSpringFront;
+			var tempSpringRear = WheelColliderRear.suspensionSpring;
+			tempSpringRear.spring = 4500 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
+			WheelColliderRear.suspensionSpring = tempSpringRear;
 			
-			var tempSpringWC15 = new JointSpring();
-			tempSpringWC15 = WheelColliderFront.suspensionSpring;
-			tempSpringWC15.damper = 75 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
-			WheelColliderFront.suspensionSpring = tempSpringWC15;
-			var tempSpringWC16 = new JointSpring();
-			tempSpringWC16 = WheelColliderRear.suspensionSpring;
-			tempSpringWC16.damper = 75 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
-			WheelColliderRear.suspensionSpring = tempSpringWC16;
+			var tempDamperFront = WheelColliderFront.suspensionSpring;
+			tempDamperFront.damper = 75 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
+			WheelColliderFront.suspensionSpring = tempDamperFront;
+			var tempDamperRear = WheelColliderRear.suspensionSpring;
+			tempDamperRear.damper = 75 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
+			WheelColliderRear.suspensionSpring = tempDamperRear;
 			
-			var tempForwardFrictionFront17 = new WheelFrictionCurve();
-			tempForwardFrictionFront17 = WheelColliderFront.forwardFriction;
-			tempForwardFrictionFront17.stiffness = 0.0065f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.0005f );
-			WheelColliderFront.forwardFriction = tempForwardFrictionFront17;
-			var tempForwardFrictionRear18 = new WheelFrictionCurve();
-			tempForwardFrictionRear18 = WheelColliderRear.forwardFriction;
-			tempForwardFrictionRear18.stiffness = 0.0155f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.00125f );
-			WheelColliderRear.forwardFriction = tempForwardFrictionRear18;
+			var tempForwardFrictionFront = WheelColliderFront.forwardFriction;
+			tempForwardFrictionFront.stiffness = 0.0065f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.0005f );
+			WheelColliderFront.forwardFriction = tempForwardFrictionFront;
+			var tempForwardFrictionRear = WheelColliderRear.forwardFriction;
+			tempForwardFrictionRear.stiffness = 0.0155f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.00125f );
+			WheelColliderRear.forwardFriction = tempForwardFrictionRear;
 		}
 		else
 		if ( LapTimeManagerScript.ChosenCarNumber == 3 )
@@ -324,34 +306,28 @@ public class CarScript : MonoBehaviour
 			RigidbodyVelocityLimiterDefault = 1000;
 			RigidbodyReverseVelocityLimiterDefault = 400;
 			
-			var tempSpringWC19 = new JointSpring();
-			tempSpringWC19 = WheelColliderFront.suspensionSpring;
-			tempSpringWC19.spring = 4000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
-			WheelColliderFront.suspensionSpring = tempSpringWC19;
-			var tempSpringWC20 = new JointSpring();
-			tempSpringWC20 = WheelColliderRear.suspensionSpring;
-			tempSpringWC20.spring = 4000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
-			WheelColliderRear.suspensionSpring = tempSpringWC20;
+			var tempSpringFront = WheelColliderFront.suspensionSpring;
+			tempSpringFront.spring = 4000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
+			WheelColliderFront.suspensionSpring = tempSpringFront;
+			var tempSpringRear = WheelColliderRear.suspensionSpring;
+			tempSpringRear.spring = 4000 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 500 );
+			WheelColliderRear.suspensionSpring = tempSpringRear;
 			
-			var tempSpringWC21 = new JointSpring();
-			tempSpringWC21 = WheelColliderFront.suspensionSpring;
+			var tempDamperFront = WheelColliderFront.suspensionSpring;
 			// The damper base is 0 for this car, so with no suspension upgrade the wheels have no
 			// damping.
-			tempSpringWC21.damper = 0 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
-			WheelColliderFront.suspensionSpring = tempSpringWC21;
-			var tempSpringWC22 = new JointSpring();
-			tempSpringWC22 = WheelColliderRear.suspensionSpring;
-			tempSpringWC22.damper = 0 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
-			WheelColliderRear.suspensionSpring = tempSpringWC22;
+			tempDamperFront.damper = 0 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
+			WheelColliderFront.suspensionSpring = tempDamperFront;
+			var tempDamperRear = WheelColliderRear.suspensionSpring;
+			tempDamperRear.damper = 0 + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "SuspensionUpgrade", 0) ) * 25);
+			WheelColliderRear.suspensionSpring = tempDamperRear;
 			
-			var tempForwardFrictionFront23 = new WheelFrictionCurve();
-			tempForwardFrictionFront23 = WheelColliderFront.forwardFriction;
-			tempForwardFrictionFront23.stiffness = 0.01f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.0005f );
-			WheelColliderFront.forwardFriction = tempForwardFrictionFront23;
-			var tempForwardFrictionRear24 = new WheelFrictionCurve();
-			tempForwardFrictionRear24 = WheelColliderRear.forwardFriction;
-			tempForwardFrictionRear24.stiffness = 0.015f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.00125f );
-			WheelColliderRear.forwardFriction = tempForwardFrictionRear24;
+			var tempForwardFrictionFront = WheelColliderFront.forwardFriction;
+			tempForwardFrictionFront.stiffness = 0.01f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.0005f );
+			WheelColliderFront.forwardFriction = tempForwardFrictionFront;
+			var tempForwardFrictionRear = WheelColliderRear.forwardFriction;
+			tempForwardFrictionRear.stiffness = 0.015f + ( ( PlayerPrefs.GetInt("Car" + ChosenCarIndex + "TiresUpgrade", 0) ) * 0.00125f );
+			WheelColliderRear.forwardFriction = tempForwardFrictionRear;
 			
 			WheelColliderTrailerForCar3 = GameObject.Find("WheelColliderTrailerForCar3").GetComponent("WheelCollider") as WheelCollider;
 		}
@@ -401,8 +377,7 @@ public class CarScript : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		for(float i=1; i>=0; i-=0.25f)
 		{
-			var tempAlpha=new Color();
-			tempAlpha=Checkpoint0ReadySpriteRenderer.color;
+			var tempAlpha=Checkpoint0ReadySpriteRenderer.color;
 			tempAlpha.a=i;
 			Checkpoint0ReadySpriteRenderer.color=tempAlpha;
 			
@@ -420,8 +395,7 @@ public class CarScript : MonoBehaviour
 		yield return new WaitForSeconds(0.25f);
 		for(float i=1; i>=0; i-=0.25f)
 		{
-			var tempAlpha=new Color();
-			tempAlpha=Checkpoint0GoSpriteRenderer.color;
+			var tempAlpha=Checkpoint0GoSpriteRenderer.color;
 			tempAlpha.a=i;
 			Checkpoint0GoSpriteRenderer.color=tempAlpha;
 			
@@ -453,7 +427,7 @@ public class CarScript : MonoBehaviour
 		Velocity = rigidbody.velocity.sqrMagnitude;
 		
 		// This makes the car accelerate faster at the start (limits the rigidbody's velocity)
-		if (!(rigidbody.velocity.x>=0))
+		if (rigidbody.velocity.x<0)
 		RigidbodyVelocityLimiter = RigidbodyReverseVelocityLimiterDefault;
 		else
 		RigidbodyVelocityLimiter = RigidbodyVelocityLimiterDefault;
@@ -506,7 +480,7 @@ public class CarScript : MonoBehaviour
 		{
 			// Down while moving right means braking. At rest or moving left it means reversing.
 			// Reverse torque is applied in both cases.
-			if (!(rigidbody.velocity.x<=0))
+			if (rigidbody.velocity.x>0)
 				{
 					IsBraking=true;
 				}
@@ -614,7 +588,7 @@ public class CarScript : MonoBehaviour
 			else
 			if (Down==true)
 			{
-				if (!(rigidbody.velocity.x<=0))
+				if (rigidbody.velocity.x>0)
 				{
 					IsBraking=true;
 				}
@@ -902,8 +876,7 @@ public class CarScript : MonoBehaviour
 		}
 		for(float i=1; i>=0; i-=0.02f)
 		{
-			var tempAlpha=new Color();
-			tempAlpha=Checkpoint1SpriteRenderer.color;
+			var tempAlpha=Checkpoint1SpriteRenderer.color;
 			tempAlpha.a=i;
 			Checkpoint1SpriteRenderer.color=tempAlpha;
 			
@@ -927,8 +900,7 @@ public class CarScript : MonoBehaviour
 		yield return new WaitForSeconds(0.33f);
 		for(float i=1; i>=0; i-=0.1f)
 		{
-			var tempAlpha=new Color();
-			tempAlpha=Checkpoint1GoSpriteRenderer.color;
+			var tempAlpha=Checkpoint1GoSpriteRenderer.color;
 			tempAlpha.a=i;
 			Checkpoint1GoSpriteRenderer.color=tempAlpha;
 			
@@ -952,8 +924,7 @@ public class CarScript : MonoBehaviour
 		}
 		for(float i=1; i>=0; i-=0.02f)
 		{
-			var tempAlpha=new Color();
-			tempAlpha=Checkpoint2SpriteRenderer.color;
+			var tempAlpha=Checkpoint2SpriteRenderer.color;
 			tempAlpha.a=i;
 			Checkpoint2SpriteRenderer.color=tempAlpha;
 			
@@ -973,8 +944,7 @@ public class CarScript : MonoBehaviour
 		yield return new WaitForSeconds(0.33f);
 		for(float i=1; i>=0; i-=0.1f)
 		{
-			var tempAlpha=new Color();
-			tempAlpha=Checkpoint2GoSpriteRenderer.color;
+			var tempAlpha=Checkpoint2GoSpriteRenderer.color;
 			tempAlpha.a=i;
 			Checkpoint2GoSpriteRenderer.color=tempAlpha;
 			
@@ -991,8 +961,7 @@ public class CarScript : MonoBehaviour
 	/// </summary>
 	public virtual int RandomSign()
 	{
-		var  t=0;
-		t=Random.Range(0,2);
+		var  t=Random.Range(0,2);
 		return t!=0?1:-1;
 	}
 	public virtual void doThrustTrail()
@@ -1004,8 +973,7 @@ public class CarScript : MonoBehaviour
 			NitroThrustSmoke.emit=true;
 		
 			
-			var tempLocalVelocity=new Vector3();
-			tempLocalVelocity=NitroThrustSmoke.particleEmitter.localVelocity;
+			var tempLocalVelocity=NitroThrustSmoke.particleEmitter.localVelocity;
 			// Smoke speed is 0.6 of the car's speed, pointing the same way as the body's z
 			// velocity.
 			tempLocalVelocity.z=(rigidbody.velocity.magnitude*0.6f)*Mathf.Sign(rigidbody.velocity.z);
@@ -1050,7 +1018,7 @@ public class CarScript : MonoBehaviour
 	{
 		if (Up==true)
 		{
-			if (!(rigidbody.velocity.x<=1))
+			if (rigidbody.velocity.x>1)
 			{
 				if (WheelColliderRear.motorTorque>0)
 				WheelDustRear.emit=true;

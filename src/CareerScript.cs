@@ -225,14 +225,13 @@ public class CareerScript : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		bool active = true;
 		sw = Screen.width;
 		sh = Screen.height;
 		if (PlayerPrefs.GetInt("MusicOn", 1) != 0 && JukeboxScript.instance != null)
 		{
 			// Music that is already playing but below the maximum is faded up from its current
 			// volume.
-			if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == active && JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < JukeboxScript.instance.MaxBackgroundMusicVolume)
+			if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == true && JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < JukeboxScript.instance.MaxBackgroundMusicVolume)
 			{
 				StartCoroutine_Auto(JukeboxScript.instance.FadeMenuBackgroundMusicIn());
 			}
@@ -287,11 +286,10 @@ public class CareerScript : MonoBehaviour
 	/// </summary>
 	public virtual void ShowNextCarObjectOnTheLeft()
 	{
-		bool active = true;
 		int carIndex = 0;
 		for (int i = 0; i < ArrayOfCars.Length; i++)
 		{
-			if (ArrayOfCars[i].activeInHierarchy == active)
+			if (ArrayOfCars[i].activeInHierarchy == true)
 			{
 				carIndex = i;
 				ArrayOfCars[carIndex].SetActive(false);
@@ -317,11 +315,10 @@ public class CareerScript : MonoBehaviour
 	/// </summary>
 	public virtual void ShowNextCarObjectOnTheRight()
 	{
-		bool active = true;
 		int carIndex = 0;
 		for (int i = 0; i < ArrayOfCars.Length; i++)
 		{
-			if (ArrayOfCars[i].activeInHierarchy == active)
+			if (ArrayOfCars[i].activeInHierarchy == true)
 			{
 				carIndex = i;
 				ArrayOfCars[carIndex].SetActive(false);

@@ -138,12 +138,11 @@ public partial class LapTimeManagerScript : MonoBehaviour
 			hinge.connectedAnchor = new Vector3(-2, 0, 0);
 			
 			hinge.useSpring = true;
-			int tmp3 = 500;
 			// JointSpring is a struct, so it is copied, changed and then assigned back. Changing
 			// hinge.spring.spring in place would not compile.
-			JointSpring tmp4 = hinge.spring;
-			tmp4.spring = tmp3;
-			hinge.spring = tmp4;
+			JointSpring spring = hinge.spring;
+			spring.spring = 500;
+			hinge.spring = spring;
 		}
 		else if (ChosenCarNumber == 1)
 		{
@@ -160,10 +159,9 @@ public partial class LapTimeManagerScript : MonoBehaviour
 			hinge.connectedAnchor = new Vector3(-2, 0.25f, 0);
 			
 			hinge.useSpring = true;
-			int tmp3 = 500;
-			JointSpring tmp4 = hinge.spring;
-			tmp4.spring = tmp3;
-			hinge.spring = tmp4;
+			JointSpring spring = hinge.spring;
+			spring.spring = 500;
+			hinge.spring = spring;
 		}
 		else if (ChosenCarNumber == 2)
 		{
@@ -184,10 +182,9 @@ public partial class LapTimeManagerScript : MonoBehaviour
 			hinge.connectedAnchor = new Vector3(-2.5f, 0, 0);
 			
 			hinge.useSpring = true;
-			int tmp3 = 500;
-			JointSpring tmp4 = hinge.spring;
-			tmp4.spring = tmp3;
-			hinge.spring = tmp4;
+			JointSpring spring = hinge.spring;
+			spring.spring = 500;
+			hinge.spring = spring;
 		}
 		// Cars 0 and 1 carry cargo only on the trailer, car 2 only on the car, and car 3 on both.
 		// Any cargo or car number outside 0 to 3 shows no cargo.

@@ -108,8 +108,7 @@ public class MainScript : MonoBehaviour
 		{	
 			// The SFX preference defaults to 1, so the click plays unless it has been set to 0. A
 			// click still playing is not restarted.
-			int value0 = PlayerPrefs.GetInt("SFX", 1);
-			if(value0 != 0)
+			if(PlayerPrefs.GetInt("SFX", 1) != 0)
 			{
 				if(ClickSoundAudioSource.isPlaying == false)
 					ClickSoundAudioSource.Play();
@@ -123,8 +122,7 @@ public class MainScript : MonoBehaviour
 		
 		if(GUI.Button(new Rect(sw*ButtonStartX, sh*(ButtonStartY+1*DifferenceBetweenButtonYHalf), sw*ButtonHalfWidth, sh*ButtonHalfHeight), "", StyleButtonRate))
 		{
-			int value1 = PlayerPrefs.GetInt("SFX", 1);
-			if(value1 != 0)
+			if(PlayerPrefs.GetInt("SFX", 1) != 0)
 			{
 				if(ClickSoundAudioSource.isPlaying == false)
 					ClickSoundAudioSource.Play();
@@ -136,8 +134,7 @@ public class MainScript : MonoBehaviour
 		
 		if(GUI.Button(new Rect(sw*ButtonStartX, sh*(ButtonStartY+2*DifferenceBetweenButtonYHalf), sw*ButtonHalfWidth, sh*ButtonHalfHeight), "", StyleButtonCredits))
 		{
-			int value2 = PlayerPrefs.GetInt("SFX", 1);
-			if(value2 != 0)
+			if(PlayerPrefs.GetInt("SFX", 1) != 0)
 			{
 				if(ClickSoundAudioSource.isPlaying == false)
 					ClickSoundAudioSource.Play();
@@ -149,8 +146,7 @@ public class MainScript : MonoBehaviour
 		
 		if(GUI.Button(new Rect(sw*ButtonStartX, sh*(ButtonStartY+3*DifferenceBetweenButtonYHalf), sw*ButtonHalfWidth, sh*ButtonHalfHeight), "", StyleButtonQuit))
 		{	
-			int value3 = PlayerPrefs.GetInt("SFX", 1);
-			if(value3 != 0)
+			if(PlayerPrefs.GetInt("SFX", 1) != 0)
 			{
 				if(ClickSoundAudioSource.isPlaying == false)
 					ClickSoundAudioSource.Play();
@@ -384,16 +380,13 @@ public class MainScript : MonoBehaviour
 		
 		SkinCreditsWindow.label.fontSize = (int)(FontSizeBasePopUpWindow_MoldPapa*GuiToDevScreenWidth);
 		
-		string textForCreditsWindow;
-		
-		textForCreditsWindow = "Programming and design:\nTelnevo\n\nMusic:\nLumen Sound";
+		string textForCreditsWindow = "Programming and design:\nTelnevo\n\nMusic:\nLumen Sound";
 		
 		GUI.Label(new Rect(0, CreditsWindowRect.height*0.08f, CreditsWindowRect.width, CreditsWindowRect.height), textForCreditsWindow, SkinCreditsWindow.label);
 		
 		if(GUI.Button(new Rect(CreditsWindowRect.width*0.5f - (CreditsWindowRect.width*0.25f)/2, CreditsWindowRect.height*0.7f, CreditsWindowRect.width*0.23f, CreditsWindowRect.height*0.25f), "", SkinCreditsWindow.button))
 		{
-			int value0 = PlayerPrefs.GetInt("SFX", 1);
-			if(value0 != 0)
+			if(PlayerPrefs.GetInt("SFX", 1) != 0)
 			{
 				if(ClickSoundAudioSource.isPlaying == false)
 					ClickSoundAudioSource.Play();
@@ -429,8 +422,7 @@ public class MainScript : MonoBehaviour
 		
 		// ADS END
 		
-		int value = PlayerPrefs.GetInt("MusicOn", 1);
-		if(value != 0)
+		if(PlayerPrefs.GetInt("MusicOn", 1) != 0)
 		{
 			if(JukeboxScript.instance != null)
 			{

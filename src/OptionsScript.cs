@@ -89,10 +89,9 @@ public class OptionsScript : MonoBehaviour {
 	// Awake is called when the script instance is being loaded.
 	public void Awake()
 	{
-		bool trueb = true;
 		if (PlayerPrefs.GetInt("MusicOn", 1) != 0)
 		{
-			if (JukeboxScript.instance != null && JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == trueb)
+			if (JukeboxScript.instance != null && JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == true)
 			{
 				float maxV = JukeboxScript.instance.MaxBackgroundMusicVolume;
 				if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < maxV) StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());

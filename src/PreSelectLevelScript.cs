@@ -140,7 +140,6 @@ public class PreSelectLevelScript : MonoBehaviour {
 	
 	public void Awake()
 	{
-		bool trueb = true;
 		
 		ListOfMyGameAddresses.Add("market://details?id=com.telnevo.motorcyclechallenge");
 		ListOfMyGameAddresses.Add("market://details?id=com.telnevo.rallycross");
@@ -148,7 +147,7 @@ public class PreSelectLevelScript : MonoBehaviour {
 	
 		if (PlayerPrefs.GetInt("MusicOn", 1) != 0 && JukeboxScript.instance != null)
 		{
-			if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == trueb)
+			if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == true)
 			{
 				float maxV = JukeboxScript.instance.MaxBackgroundMusicVolume;
 				if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < maxV) StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());

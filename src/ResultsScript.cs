@@ -196,14 +196,13 @@ public class ResultsScript : MonoBehaviour {
 		// The banner is hidden as soon as this screen wakes.
 		AdMobAndroid.hideBanner(false);
 		
-		bool trueb = true;
 		GUITextureBackgroundImage = GameObject.Find("BackgroundImage").guiTexture;
 		// The number textures must be loaded before OnGUI indexes them.
 		InitListOfNumberTextures();
 		
 		if (PlayerPrefs.GetInt("MusicOn", 1) != 0 && JukeboxScript.instance != null)
 		{
-			if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == trueb)
+			if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == true)
 			{
 				float maxV = JukeboxScript.instance.MaxBackgroundMusicVolume;
 				if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < maxV) StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());
@@ -301,7 +300,7 @@ public class ResultsScript : MonoBehaviour {
 	public void InitListOfNumberTextures()
 	{
 		// Slots 0 to 9 hold the digit textures, so a digit's value is also its index.
-		for (int i=0; i<10; i++) ListOfNumberTextures.Add((Texture2D) Resources.Load(string.Concat("Numbers/", i.ToString()), typeof(Texture2D)));
+		for (int i=0; i<10; i++) ListOfNumberTextures.Add((Texture2D) Resources.Load("Numbers/" + i, typeof(Texture2D)));
 		// Slots 10 to 14 hold symbols in this order, and drawing code depends on their indices.
 		ListOfNumberTextures.Add((Texture2D) Resources.Load("Numbers/SlashForward", typeof(Texture2D)));
 		ListOfNumberTextures.Add((Texture2D) Resources.Load("Numbers/KaarisulkuVasen", typeof(Texture2D)));		

@@ -269,7 +269,6 @@ public class SelectCargoScript : MonoBehaviour
 	public virtual void Awake()
 	{
 		float oSize=7.5f;
-		bool musicPlayingState=true;
 		AdMobAndroid.hideBanner(false);
 		
 		
@@ -394,11 +393,9 @@ public class SelectCargoScript : MonoBehaviour
 			
 			// The music is faded in only when it is playing and its volume is below the jukebox
 			// maximum, so a track already at full volume is left as it is.
-			if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying==musicPlayingState)
+			if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying==true)
 			{
-				float l0 = JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume;
-				float p0=JukeboxScript.instance.MaxBackgroundMusicVolume;
-				if(!(l0>=p0)) StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());
+				if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume<JukeboxScript.instance.MaxBackgroundMusicVolume) StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());
 			}
 			
 		 }; 
@@ -465,14 +462,13 @@ public class SelectCargoScript : MonoBehaviour
 	
 	public virtual void ShowNextCarObjectOnTheLeft()
 	{
-		bool activeState = true;
 		int indexOfActiveCargoNow=0;
 		
 		// The first active cargo gives the current index. If none is active, the index stays 0, so
 		// the left arrow would then show cargo 3.
 		for(int i=0;i<ListOfCargos.Count;i++)
 		{
-			if(ListOfCargos[i].activeInHierarchy==activeState)
+			if(ListOfCargos[i].activeInHierarchy==true)
 			{
 				indexOfActiveCargoNow=i;
 				ListOfCargos[indexOfActiveCargoNow].SetActive(false);
@@ -554,12 +550,11 @@ public class SelectCargoScript : MonoBehaviour
 		
 	public virtual void ShowNextCarObjectOnTheRight()
 	{
-		bool activeState = true;
 		int indexOfActiveCargoNow=0;
 		
 		for(int i=0;i<ListOfCargos.Count;i++)
 		{
-			if(ListOfCargos[i].activeInHierarchy==activeState)
+			if(ListOfCargos[i].activeInHierarchy==true)
 			{
 				indexOfActiveCargoNow=i;
 				ListOfCargos[indexOfActiveCargoNow].SetActive(false);

@@ -99,9 +99,6 @@ public class SelectRaceTypeScript : MonoBehaviour {
     //==========
 
     public virtual void Awake(){
-        // This is compared to isPlaying, so the first block runs only when menu music is already
-        // playing.
-        bool justOncePerLevel=true;
         
         // The static flag limits the interstitial to once per value of that flag. It is shown only
         // if an ad is already loaded; nothing is requested here.
@@ -117,9 +114,9 @@ public class SelectRaceTypeScript : MonoBehaviour {
 
             // The music is already playing: fade it up only if it is below the jukebox's maximum
             // volume.
-            if( JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying==justOncePerLevel){
+            if( JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying==true){
                 float MenuMusicMaxVolume = JukeboxScript.instance.MaxBackgroundMusicVolume;
-                if (!(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume >= MenuMusicMaxVolume)) StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());
+                if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < MenuMusicMaxVolume) StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());
             }
         
             // Not playing yet: start it at volume 0 and fade it in, so it does not start at full

@@ -110,10 +110,8 @@ public class UpgradesScript : MonoBehaviour
 		GUI.DrawTexture(new Rect(sw * 0.2f, sh * 0.6f, sw * 0.7f, sh * 0.07f), ListOfInfoTextures[InfoTextureIndex]);
 		
 		//Current window size
-		float RatioX = 0.05f;
 		float RatioY = 0.21f;
 		float RatioZ = 0.35f;
-		float multiplier4 = 0.32f;
 		float multiplier6 = 0.17f;
 		float multiplier7 = 0.14f;
 		
@@ -444,8 +442,7 @@ public class UpgradesScript : MonoBehaviour
 		
 		ChosenCarIndex = PlayerPrefs.GetInt("ChosenCar", 0);
 		
-		int InitialMoney = PlayerPrefs.GetInt("Money", 0);
-		int NewMoney = InitialMoney;
+		int NewMoney = PlayerPrefs.GetInt("Money", 0);
 		Money = NewMoney;
 		
 		// Digit count comes from the decimal string; money 0 gives one digit, drawn as "0".
@@ -477,8 +474,7 @@ public class UpgradesScript : MonoBehaviour
 	/// </summary>
 	public virtual void CalculateMoneyNow(int moneyToReduce)
 	{
-		int InitialMoney = Money;
-		int NewMoney = InitialMoney;
+		int NewMoney = Money;
 		NewMoney -= moneyToReduce;
 		Money = NewMoney;
 		// Money is saved here, apart from the level save in the caller.
