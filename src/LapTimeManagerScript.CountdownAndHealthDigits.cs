@@ -86,28 +86,28 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		ListOfCTensOfSeconds[9].gameObject.SetActive(false);
 		// The same counter is reused for each place and reset to 0 before each loop, so all three
 		// places share one mapping from index to digit texture.
-		int num = 0;
-		foreach (GUITexture item in ListOfCOnesOfSeconds)
+		int Counter = 0;
+		foreach (GUITexture COnesOfSecondsTexture in ListOfCOnesOfSeconds)
 		{
 			// Child "n" gets number texture n only because the Add calls above ran in order 0 to
 			// 9. Reordering or skipping one of them makes the shown image differ from the index
 			// later code uses to pick it.
-			item.guiTexture.texture = ListOfNumberTextures[num];
-			num++;
+			COnesOfSecondsTexture.guiTexture.texture = ListOfNumberTextures[Counter];
+			Counter++;
 		}
-		num = 0;
-		foreach (GUITexture item2 in ListOfCOneTenthOfSeconds)
+		Counter = 0;
+		foreach (GUITexture COneTenthOfSecondsTexture in ListOfCOneTenthOfSeconds)
 		{
-			item2.guiTexture.texture = ListOfNumberTextures[num];
-			num++;
+			COneTenthOfSecondsTexture.guiTexture.texture = ListOfNumberTextures[Counter];
+			Counter++;
 		}
-		num = 0;
-		foreach (GUITexture item3 in ListOfCTensOfSeconds)
+		Counter = 0;
+		foreach (GUITexture CTensOfSecondsTexture in ListOfCTensOfSeconds)
 		{
 			// The tens-of-seconds place also gets all ten textures, though the code shown does not
 			// limit which of them can appear.
-			item3.guiTexture.texture = ListOfNumberTextures[num];
-			num++;
+			CTensOfSecondsTexture.guiTexture.texture = ListOfNumberTextures[Counter];
+			Counter++;
 		}
 	}
 
@@ -170,18 +170,18 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		// ListOfNumberTextures is ordered differently for slot 1. The holder itself is left active
 		// here; hiding it for values below 100 happens elsewhere, if at all.
 		GUITextureHolderHundreds.guiTexture.texture = (Texture2D)Resources.Load("Numbers/1", typeof(Texture2D));
-		int num = 0;
-		foreach (GUITexture item in ListOfTens)
+		int Counter = 0;
+		foreach (GUITexture TensTexture in ListOfTens)
 		{
 			// Assumes ListOfNumberTextures[n] is the image for digit n.
-			item.guiTexture.texture = ListOfNumberTextures[num];
-			num++;
+			TensTexture.guiTexture.texture = ListOfNumberTextures[Counter];
+			Counter++;
 		}
-		num = 0;
-		foreach (GUITexture item2 in ListOfOnes)
+		Counter = 0;
+		foreach (GUITexture OnesTexture in ListOfOnes)
 		{
-			item2.guiTexture.texture = ListOfNumberTextures[num];
-			num++;
+			OnesTexture.guiTexture.texture = ListOfNumberTextures[Counter];
+			Counter++;
 		}
 		// The percent sign is set last and stays visible, since only the digit children were
 		// deactivated above.

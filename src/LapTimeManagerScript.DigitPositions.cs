@@ -28,8 +28,8 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		float adjust;
 		float height;		
 		// Element 0 of ListOfRMinutes must exist, or this method throws before placing anything.
-		float rMinutesHeight = ListOfRMinutes[0].pixelInset.width / Screen.width;
-		float rMinutesWidth = ListOfRMinutes[0].pixelInset.height / Screen.height;
+		float rMinutesWidth = ListOfRMinutes[0].pixelInset.width / Screen.width;
+		float rMinutesHeight = ListOfRMinutes[0].pixelInset.height / Screen.height;
 
 		//base height chosen
 		adjust = 0.3f;
@@ -38,10 +38,10 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		// 0.3 + 0.14 = 0.44. From there the chain runs 0.458, 0.476, 0.5, 0.518 and 0.536. The gap
 		// before the ones of seconds is wider, 0.024, because it follows a digit rather than a
 		// separator.
-		float secondHeight = adjust + 0.14f;// because mid point should be moved to the right based on two char width
+		float startX = adjust + 0.14f;// because mid point should be moved to the right based on two char width
 		
 		//Minutes
-		SetPositionX(GUITextureRHolderMinutes, secondHeight);
+		SetPositionX(GUITextureRHolderMinutes, startX);
 		SetPositionY(GUITextureRHolderMinutes, height);
 		
 		// Every later holder takes its y from Minutes, so Minutes must be placed first.
@@ -72,10 +72,10 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		float height = 0.925f;
 		
 		// 0.31 + 0.14 = 0.45. The chain then gives 0.47, 0.488 and 0.506, all at y 0.925.
-		float secondHeight = adjust + 0.14f;// because mid point should be moved to the right based on two char width
+		float startX = adjust + 0.14f;// because mid point should be moved to the right based on two char width
 		
 		//Tens of seconds
-		SetPositionX(GUITextureCHolderTensOfSeconds, secondHeight);
+		SetPositionX(GUITextureCHolderTensOfSeconds, startX);
 		SetPositionY(GUITextureCHolderTensOfSeconds, height);
 		
 		SetPositionX(GUITextureCHolderOnesOfSeconds, GUITextureCHolderTensOfSeconds.transform.position.x + 0.020f);
@@ -103,10 +103,10 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		height = 0.02f;
 		
 		// 0.36 + 0.14 = 0.5, which puts the hundreds digit at mid-screen near the bottom edge.
-		float secondHeight = adjust + 0.14f;// because mid point should be moved to the right based on two char width
+		float startX = adjust + 0.14f;// because mid point should be moved to the right based on two char width
 		
 		//Hundreds
-		SetPositionX(GUITextureHolderHundreds, secondHeight);
+		SetPositionX(GUITextureHolderHundreds, startX);
 		SetPositionY(GUITextureHolderHundreds, height);
 		
 		// The step is the digit image's width as a fraction of the screen, less a fixed overlap.
@@ -136,8 +136,8 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		float fourthHeight = ListOfSOnes[0].pixelInset.height / Screen.height;		
 		//starts from left to right
 
-		float secondHeight = adjust;
-		SetPositionX(GUITextureSHolderTensOfThousands, secondHeight);
+		float startX = adjust;
+		SetPositionX(GUITextureSHolderTensOfThousands, startX);
 		SetPositionY(GUITextureSHolderTensOfThousands, height);
 		
 		SetPositionX(GUITextureSHolderThousands, GUITextureSHolderTensOfThousands.transform.position.x + 0.02f);
@@ -164,8 +164,8 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		float fourthHeight = ListOfDOnes[0].pixelInset.height / Screen.height;		
 		//starts from left to right
 
-		float secondHeight = adjust;
-		SetPositionX(GUITextureDHolderThousands, secondHeight);
+		float startX = adjust;
+		SetPositionX(GUITextureDHolderThousands, startX);
 		SetPositionY(GUITextureDHolderThousands, height);
 		
 		SetPositionX(GUITextureDHolderHundreds, GUITextureDHolderThousands.transform.position.x + 0.02f);
@@ -189,8 +189,8 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		float fourthHeight = ListOfWOnes[0].pixelInset.height / Screen.height;		
 		//starts from left to right
 
-		float secondHeight = adjust;
-		SetPositionX(GUITextureWHolderKaarisulkuVasen, secondHeight);
+		float startX = adjust;
+		SetPositionX(GUITextureWHolderKaarisulkuVasen, startX);
 		SetPositionY(GUITextureWHolderKaarisulkuVasen, height);
 		
 		SetPositionX(GUITextureWHolderHundreds, GUITextureWHolderKaarisulkuVasen.transform.position.x + 0.016f);
@@ -217,8 +217,8 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		float fourthHeight = ListOfHFirstNumber[0].pixelInset.height / Screen.height;		
 		//starts from left to right
 
-		float secondHeight = adjust;
-		SetPositionX(GUITextureHHolderFirstNumber, secondHeight);
+		float startX = adjust;
+		SetPositionX(GUITextureHHolderFirstNumber, startX);
 		SetPositionY(GUITextureHHolderFirstNumber, height);
 		
 		SetPositionX(GUITextureHHolderSlash, GUITextureHHolderFirstNumber.transform.position.x + 0.017f);
@@ -239,8 +239,8 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		float fourthHeight = ListOfBFirstNumber[0].pixelInset.height / Screen.height;		
 		//starts from left to right
 
-		float secondHeight = adjust;
-		SetPositionX(GUITextureBHolderFirstNumber, secondHeight);
+		float startX = adjust;
+		SetPositionX(GUITextureBHolderFirstNumber, startX);
 		SetPositionY(GUITextureBHolderFirstNumber, height);
 		
 		SetPositionX(GUITextureBHolderSlash, GUITextureBHolderFirstNumber.transform.position.x + 0.022f);

@@ -142,42 +142,42 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		// because it uses the references already held in the lists and does not search the scene
 		// again.
 		int i = 0;
-		foreach (GUITexture guiText in ListOfSOnes)
+		foreach (GUITexture digitTexture in ListOfSOnes)
 		{
 			// Each image takes the texture at its own index, so ListOfNumberTextures must hold at
 			// least ten entries ordered 0 to 9. For example, "StarDigits/1000/7" receives
 			// ListOfNumberTextures[7].
-			guiText.guiTexture.texture = ListOfNumberTextures[i];
+			digitTexture.guiTexture.texture = ListOfNumberTextures[i];
 			i++;
 		}
 		// The counter is reset before each place, so every place maps its images to textures 0 to
 		// 9 in the same way.
 		i = 0;
-		foreach (GUITexture guiText in ListOfSTens)
+		foreach (GUITexture digitTexture in ListOfSTens)
 		{
 			// The tens images use the same index-to-texture pairing as the ones.
-			guiText.guiTexture.texture = ListOfNumberTextures[i];
+			digitTexture.guiTexture.texture = ListOfNumberTextures[i];
 			i++;
 		}
 		i = 0;
-		foreach (GUITexture guiText in ListOfSHundreds)
+		foreach (GUITexture digitTexture in ListOfSHundreds)
 		{
 			// The hundreds images use the same index-to-texture pairing as the ones.
-			guiText.guiTexture.texture = ListOfNumberTextures[i];
+			digitTexture.guiTexture.texture = ListOfNumberTextures[i];
 			i++;
 		}
 		i = 0;
-		foreach (GUITexture guiText in ListOfSThousands)
+		foreach (GUITexture digitTexture in ListOfSThousands)
 		{
 			// The thousands images use the same index-to-texture pairing as the ones.
-			guiText.guiTexture.texture = ListOfNumberTextures[i];
+			digitTexture.guiTexture.texture = ListOfNumberTextures[i];
 			i++;
 		}
 		i = 0;
-		foreach (GUITexture guiText in ListOfSTensOfThousands)
+		foreach (GUITexture digitTexture in ListOfSTensOfThousands)
 		{
 			// The ten-thousands images use the same index-to-texture pairing as the ones.
-			guiText.guiTexture.texture = ListOfNumberTextures[i];
+			digitTexture.guiTexture.texture = ListOfNumberTextures[i];
 			i++;
 		}
 	}

@@ -31,13 +31,13 @@ public class OptionsScript : MonoBehaviour {
 		GUI.DrawTexture(new Rect(0, 0, sw, sh), TextureBackgroundImage);
 		GUI.DrawTexture(new Rect(sw*0.325f, sh*0, sw*0.36f, sh*0.17f), TextureOptionsImage);
 		
-		float drawBoundMinusX = 0.23f;
-		float widthMultiplier = 0.2f;
-		float heightMultiplier = 0.1f;
-		GUI.DrawTexture(new Rect(sw*drawBoundMinusX, sh*0.22f, sw*widthMultiplier, sh*heightMultiplier), TextureMusic);
-		GUI.DrawTexture(new Rect(sw*drawBoundMinusX, sh*0.35f, sw*widthMultiplier, sh*heightMultiplier), TextureSound);
+		float labelX = 0.23f;
+		float labelWidth = 0.2f;
+		float labelHeight = 0.1f;
+		GUI.DrawTexture(new Rect(sw*labelX, sh*0.22f, sw*labelWidth, sh*labelHeight), TextureMusic);
+		GUI.DrawTexture(new Rect(sw*labelX, sh*0.35f, sw*labelWidth, sh*labelHeight), TextureSound);
 		
-		if (GUI.Button(new Rect(sw*(drawBoundMinusX + 0.19f), sh*0.2f, sw*0.07f, sh*0.14f), string.Empty, StyleButtonMusic))
+		if (GUI.Button(new Rect(sw*(labelX + 0.19f), sh*0.2f, sw*0.07f, sh*0.14f), string.Empty, StyleButtonMusic))
 		{
 			if (PlayerPrefs.GetInt("SFX", 1) != 0) if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 			if (StyleButtonMusic.normal.background == TextureOnImage) 
@@ -53,7 +53,7 @@ public class OptionsScript : MonoBehaviour {
 			}
 		}
 		
-		if (GUI.Button(new Rect(sw*(drawBoundMinusX + 0.19f), sh*0.33f, sw*0.07f, sh*0.14f), string.Empty, StyleButtonSound))
+		if (GUI.Button(new Rect(sw*(labelX + 0.19f), sh*0.33f, sw*0.07f, sh*0.14f), string.Empty, StyleButtonSound))
 		{
 			if (PlayerPrefs.GetInt("SFX", 1) != 0) if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 			if (StyleButtonSound.normal.background == TextureOnImage) 

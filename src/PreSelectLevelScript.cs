@@ -40,11 +40,11 @@ public class PreSelectLevelScript : MonoBehaviour {
 		GUI.DrawTexture(new Rect(sw*0.08f, sh*0.01f, sw*0.45f, sh*0.40f), TextureGameNameImage);
 		GUI.DrawTexture(new Rect(sw*0.12f, sh*0.22f, sw*0.45f, sh*0.70f), TextureCarImage);
 		
-		float widthMultiplier = 0.15f;
-		float heightMultiplier = 0.13f;
-		float drawBoundForX = 0.555f;
+		float buttonWidth = 0.15f;
+		float buttonHeight = 0.13f;
+		float buttonX = 0.555f;
 		
-		if (GUI.Button(new Rect(sw*drawBoundForX, sh*0.31f, sw*widthMultiplier, sh*heightMultiplier), string.Empty, StyleButtonLevels))
+		if (GUI.Button(new Rect(sw*buttonX, sh*0.31f, sw*buttonWidth, sh*buttonHeight), string.Empty, StyleButtonLevels))
 		{
 			if (PlayerPrefs.GetInt("SFX", 1) != 0) if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 			LoadingScreenOn = true;
@@ -55,7 +55,7 @@ public class PreSelectLevelScript : MonoBehaviour {
 			#endif
 		}
 		
-		if (GUI.Button(new Rect(sw*drawBoundForX, sh*0.43f, sw*widthMultiplier, sh*heightMultiplier), string.Empty, StyleButtonOptions))
+		if (GUI.Button(new Rect(sw*buttonX, sh*0.43f, sw*buttonWidth, sh*buttonHeight), string.Empty, StyleButtonOptions))
 		{
 			if (PlayerPrefs.GetInt("SFX", 1) != 0) if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 			#if UNITY_EDITOR
@@ -65,7 +65,7 @@ public class PreSelectLevelScript : MonoBehaviour {
 			#endif
 		}
 
-		if (GUI.Button(new Rect(sw*drawBoundForX, sh*0.55f, sw*widthMultiplier, sh*heightMultiplier), string.Empty, StyleButtonBack))
+		if (GUI.Button(new Rect(sw*buttonX, sh*0.55f, sw*buttonWidth, sh*buttonHeight), string.Empty, StyleButtonBack))
 		{
 			if (PlayerPrefs.GetInt("SFX", 1) != 0) if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 			#if UNITY_EDITOR

@@ -74,90 +74,90 @@ public class ResultsScript : MonoBehaviour {
 	{
 		sw = Screen.width;
 		sh = Screen.height;
-		float drawBoundForHeaderY = 0f;
-		float drawBoundForOneByX = 0.551f;
-		float drawBoundForMinusZeroByX = 0.588f;
-		float drawBoundForIndexerStartX = 0.592f;
-		float drawBoundForDrawXDefault = 0.27f;
-		float drawBoundForYDefault = 0.24f;
-		float drawBoundForYDefault2 = 0.32f;
-		float drawBoundForYDefault3 = 0.38f;
-		float drawBoundForYDefault4 = 0.40f;
-		float drawBoundForYDefault5 = 0.48f;
-		float drawBoundMinusX = 0.44f;
-		float drawBoundMinusY = 0.09f;
-		float widthMultiplier = 0.04f;
-		float heightMultiplier = 0.07f;
+		float headerY = 0f;
+		float iconX = 0.551f;
+		float plusSignX = 0.588f;
+		float digitsStartX = 0.592f;
+		float labelX = 0.27f;
+		float starsRowY = 0.24f;
+		float distanceRowY = 0.32f;
+		float raceTimeRowY = 0.38f;
+		float targetRowY = 0.40f;
+		float moneyRowY = 0.48f;
+		float labelWidth = 0.44f;
+		float labelHeight = 0.09f;
+		float digitWidth = 0.04f;
+		float digitHeight = 0.07f;
 
-		GUI.DrawTexture(new Rect(sw*0.325f, sh*drawBoundForHeaderY, sw*0.36f, sh*0.17f), TextureHeaderResultsImage);
+		GUI.DrawTexture(new Rect(sw*0.325f, sh*headerY, sw*0.36f, sh*0.17f), TextureHeaderResultsImage);
 		
-		GUI.DrawTexture(new Rect(sw*drawBoundForDrawXDefault, sh*drawBoundForYDefault, sw*drawBoundMinusX, sh*drawBoundMinusY), TextureStarsCollected);
-		GUI.DrawTexture(new Rect(sw*drawBoundForOneByX, sh*(drawBoundForYDefault + 0.005f), sw*widthMultiplier, sh*heightMultiplier), StarTexture);
+		GUI.DrawTexture(new Rect(sw*labelX, sh*starsRowY, sw*labelWidth, sh*labelHeight), TextureStarsCollected);
+		GUI.DrawTexture(new Rect(sw*iconX, sh*(starsRowY + 0.005f), sw*digitWidth, sh*digitHeight), StarTexture);
 
 		// Index 14 is the last symbol loaded, after the ten digits and four others.
-		GUI.DrawTexture(new Rect(sw*drawBoundForMinusZeroByX, sh*(drawBoundForYDefault + 0.005f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[14]);
+		GUI.DrawTexture(new Rect(sw*plusSignX, sh*(starsRowY + 0.005f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[14]);
 
 		// The digits start one step of 0.019 screen widths right of the indexer start.
 		for (var i=0;i<NumberOfDigitsInStarsCollected;i++)
 		{
-			GUI.DrawTexture(new Rect(sw*(drawBoundForIndexerStartX + (i+1)*0.019f), sh*(drawBoundForYDefault + 0.005f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[ArrayOfDigitsInStarsCollected[i]]);
+			GUI.DrawTexture(new Rect(sw*(digitsStartX + (i+1)*0.019f), sh*(starsRowY + 0.005f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[ArrayOfDigitsInStarsCollected[i]]);
 		}
 
-		GUI.DrawTexture(new Rect(sw*drawBoundForDrawXDefault, sh*drawBoundForYDefault2, sw*drawBoundMinusX, sh*drawBoundMinusY), TextureDistance);
-		GUI.DrawTexture(new Rect(sw*drawBoundForOneByX, sh*(drawBoundForYDefault2 + 0.005f), sw*widthMultiplier, sh*heightMultiplier), DistanceTexture);
-		GUI.DrawTexture(new Rect(sw*drawBoundForMinusZeroByX, sh*(drawBoundForYDefault2 + 0.005f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[14]);
+		GUI.DrawTexture(new Rect(sw*labelX, sh*distanceRowY, sw*labelWidth, sh*labelHeight), TextureDistance);
+		GUI.DrawTexture(new Rect(sw*iconX, sh*(distanceRowY + 0.005f), sw*digitWidth, sh*digitHeight), DistanceTexture);
+		GUI.DrawTexture(new Rect(sw*plusSignX, sh*(distanceRowY + 0.005f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[14]);
 		
 		for (var i=0;i<NumberOfDigitsInDistance;i++)
 		{
-			GUI.DrawTexture(new Rect(sw*(drawBoundForIndexerStartX + (i+1)*0.019f), sh*(drawBoundForYDefault2 + 0.005f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[ArrayOfDigitsInDistance[i]]);
+			GUI.DrawTexture(new Rect(sw*(digitsStartX + (i+1)*0.019f), sh*(distanceRowY + 0.005f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[ArrayOfDigitsInDistance[i]]);
 		}
 
 		if (ShowRatingStars)
 		{
-			GUI.DrawTexture(new Rect(sw*drawBoundForDrawXDefault, sh*drawBoundForYDefault, sw*drawBoundMinusX, sh*drawBoundMinusY), TextureRating);
+			GUI.DrawTexture(new Rect(sw*labelX, sh*starsRowY, sw*labelWidth, sh*labelHeight), TextureRating);
 			// NumberOfStars indexes the ranking star list directly, so it must stay below that
 			// list's count.
-			GUI.DrawTexture(new Rect(sw*0.55f, sh*(drawBoundForYDefault + 0.005f), sw*0.14f, sh*0.07f), ListOfRankingStarsTextures[NumberOfStars]);
+			GUI.DrawTexture(new Rect(sw*0.55f, sh*(starsRowY + 0.005f), sw*0.14f, sh*0.07f), ListOfRankingStarsTextures[NumberOfStars]);
 		}
 
 		if (ShowPosition)
 		{
-			GUI.DrawTexture(new Rect(sw*drawBoundForDrawXDefault, sh*drawBoundForYDefault2, sw*drawBoundMinusX, sh*drawBoundMinusY), TexturePosition);
+			GUI.DrawTexture(new Rect(sw*labelX, sh*distanceRowY, sw*labelWidth, sh*labelHeight), TexturePosition);
 			// The position is truncated to an int and used as a digit index, so only values 0 to 9
 			// draw a digit.
-			GUI.DrawTexture(new Rect(sw*0.55f, sh*(drawBoundForYDefault2 + 0.0065f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[(int) PositionValue]);
+			GUI.DrawTexture(new Rect(sw*0.55f, sh*(distanceRowY + 0.0065f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[(int) PositionValue]);
 		}
 		
 		if (ShowRaceTime)
 		{
-			GUI.DrawTexture(new Rect(sw*drawBoundForDrawXDefault, sh*drawBoundForYDefault3, sw*drawBoundMinusX, sh*drawBoundMinusY), TextureRaceTime);		
+			GUI.DrawTexture(new Rect(sw*labelX, sh*raceTimeRowY, sw*labelWidth, sh*labelHeight), TextureRaceTime);		
 			// Minutes is used as a single digit index, so only values 0 to 9 draw a digit.
-			GUI.DrawTexture(new Rect(sw*0.55f, sh*(drawBoundForYDefault3 + 0.0065f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[Minutes]);
-			GUI.DrawTexture(new Rect(sw*0.569f, sh*(drawBoundForYDefault3 + 0.0065f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[13]);
-			GUI.DrawTexture(new Rect(sw*0.588f, sh*(drawBoundForYDefault3 + 0.0065f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[TensOfSeconds]);
-			GUI.DrawTexture(new Rect(sw*0.607f, sh*(drawBoundForYDefault3 + 0.0065f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[OnesOfSeconds]);
-			GUI.DrawTexture(new Rect(sw*0.626f, sh*(drawBoundForYDefault3 + 0.0065f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[13]);
-			GUI.DrawTexture(new Rect(sw*0.645f, sh*(drawBoundForYDefault3 + 0.0065f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[OneTenthOfSeconds]);
+			GUI.DrawTexture(new Rect(sw*0.55f, sh*(raceTimeRowY + 0.0065f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[Minutes]);
+			GUI.DrawTexture(new Rect(sw*0.569f, sh*(raceTimeRowY + 0.0065f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[13]);
+			GUI.DrawTexture(new Rect(sw*0.588f, sh*(raceTimeRowY + 0.0065f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[TensOfSeconds]);
+			GUI.DrawTexture(new Rect(sw*0.607f, sh*(raceTimeRowY + 0.0065f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[OnesOfSeconds]);
+			GUI.DrawTexture(new Rect(sw*0.626f, sh*(raceTimeRowY + 0.0065f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[13]);
+			GUI.DrawTexture(new Rect(sw*0.645f, sh*(raceTimeRowY + 0.0065f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[OneTenthOfSeconds]);
 		}
 		
-		GUI.DrawTexture(new Rect(sw*drawBoundForDrawXDefault, sh*drawBoundForYDefault4, sw*drawBoundMinusX, sh*drawBoundMinusY), TextureTargetReached);
+		GUI.DrawTexture(new Rect(sw*labelX, sh*targetRowY, sw*labelWidth, sh*labelHeight), TextureTargetReached);
 		// ResultIndex is 0 or 1 once set from the race outcome, so the result list needs at least
 		// two entries.
-		GUI.DrawTexture(new Rect(sw*0.546f, sh*drawBoundForYDefault4, sw*(drawBoundMinusX-0.04f), sh*0.08f), ListOfResultTextures[ResultIndex]);
+		GUI.DrawTexture(new Rect(sw*0.546f, sh*targetRowY, sw*(labelWidth-0.04f), sh*0.08f), ListOfResultTextures[ResultIndex]);
 
-		GUI.DrawTexture(new Rect(sw*drawBoundForDrawXDefault, sh*drawBoundForYDefault5, sw*drawBoundMinusX, sh*drawBoundMinusY), TextureMoneyEarned);
+		GUI.DrawTexture(new Rect(sw*labelX, sh*moneyRowY, sw*labelWidth, sh*labelHeight), TextureMoneyEarned);
 		
 		for (var i=0;i<NumberOfDigitsInMoneyEarned;i++)
 		{
 			// Unlike the rows above, money digits begin at the first column with no leading
 			// symbol.
-			GUI.DrawTexture(new Rect(sw*(drawBoundForOneByX + i*0.019f), sh*(drawBoundForYDefault5 + 0.01f), sw*widthMultiplier, sh*heightMultiplier), ListOfNumberTextures[ArrayOfDigitsInMoneyEarned[i]]);
+			GUI.DrawTexture(new Rect(sw*(iconX + i*0.019f), sh*(moneyRowY + 0.01f), sw*digitWidth, sh*digitHeight), ListOfNumberTextures[ArrayOfDigitsInMoneyEarned[i]]);
 		}
 
-		float drawBoundForRestartWidth = 0.17f;
-		float drawBoundForRestartHeight = 0.14f;
+		float buttonWidth = 0.17f;
+		float buttonHeight = 0.14f;
 
-		if (GUI.Button(new Rect(sw*0.03f, sh*0.66f, sw*drawBoundForRestartWidth, sh*drawBoundForRestartHeight), string.Empty, StyleButtonBack))
+		if (GUI.Button(new Rect(sw*0.03f, sh*0.66f, sw*buttonWidth, sh*buttonHeight), string.Empty, StyleButtonBack))
 		{
 			if (PlayerPrefs.GetInt("SFX", 1) != 0) if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 			AdMobAndroid.hideBanner(false);
@@ -168,7 +168,7 @@ public class ResultsScript : MonoBehaviour {
 				else Application.LoadLevel("SelectLevel");
 		}
 		
-		if (GUI.Button(new Rect(sw*0.80f, sh*0.66f, sw*drawBoundForRestartWidth, sh*drawBoundForRestartHeight), string.Empty, StyleButtonAgain))
+		if (GUI.Button(new Rect(sw*0.80f, sh*0.66f, sw*buttonWidth, sh*buttonHeight), string.Empty, StyleButtonAgain))
 		{
 			if (PlayerPrefs.GetInt("SFX", 1) != 0) if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 			LoadingScreenOn = true;

@@ -152,16 +152,16 @@ public class SelectCarScript : MonoBehaviour{
         //5) shows the open lock / opaque lock texture
         GUI.DrawTexture(new Rect(sw*0.475f, sh*0.18f, sw*0.059f, sh*0.094f), ListOfLockTextures[ArrayOfInfoAboutCarLocked[ChosenCarIndex]]);
 
-        float x, y;
-        float z, s;
-        x=0.17f;
-        y=0.14f;
+        float buttonWidth, buttonHeight;
+        float arrowWidth, arrowHeight;
+        buttonWidth=0.17f;
+        buttonHeight=0.14f;
 
 
-        z=0.12f;
-        s=0.18f;
+        arrowWidth=0.12f;
+        arrowHeight=0.18f;
         //6)Buttons on the upper row: "left arrow" "rate" "right arrow"
-        if (GUI.Button(new Rect(sw*(0.18f),sh*(0.3f),sw*z, sh*s), string.Empty, StyleButtonLeftArrow)){
+        if (GUI.Button(new Rect(sw*(0.18f),sh*(0.3f),sw*arrowWidth, sh*arrowHeight), string.Empty, StyleButtonLeftArrow)){
             if (PlayerPrefs.GetInt("SFX",1)!=0){if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();}
             // Changing cars clears any previous message back to the empty info texture.
             InfoTextureIndex=0;
@@ -169,13 +169,13 @@ public class SelectCarScript : MonoBehaviour{
         }
 
         //upper row right button is next car (right):
-        if (GUI.Button(new Rect(sw*(0.7f),sh*(0.3f),sw*z, sh*s), string.Empty, StyleButtonRightArrow)){
+        if (GUI.Button(new Rect(sw*(0.7f),sh*(0.3f),sw*arrowWidth, sh*arrowHeight), string.Empty, StyleButtonRightArrow)){
             if (PlayerPrefs.GetInt("SFX",1)!=0){if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();}
             InfoTextureIndex=0;
 				ShowNextCarObjectOnTheRight();
         }
         //rate the game:
-        if (GUI.Button(new Rect(sw*(0.03f),sh*(0.36f),sw*x, sh*y), string.Empty, StyleButtonRate)){
+        if (GUI.Button(new Rect(sw*(0.03f),sh*(0.36f),sw*buttonWidth, sh*buttonHeight), string.Empty, StyleButtonRate)){
             PlayerPrefs.SetInt("RateButtonIsPressed",1);
             //Display link to the game on market:
             Application.OpenURL(RateAddress);
@@ -226,7 +226,7 @@ public class SelectCarScript : MonoBehaviour{
         }       
 
         //bottom row left is game quit
-        if (GUI.Button(new Rect(sw*(0.03f),sh*(0.62f),sw*x, sh*y), string.Empty, StyleButtonQuit)){
+        if (GUI.Button(new Rect(sw*(0.03f),sh*(0.62f),sw*buttonWidth, sh*buttonHeight), string.Empty, StyleButtonQuit)){
             if (PlayerPrefs.GetInt("SFX",1)!=0){if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();}
             Application.Quit();
         }

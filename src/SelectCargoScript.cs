@@ -170,7 +170,7 @@ public class SelectCargoScript : MonoBehaviour
 			// Switching cargo clears any purchase or lock message left over from the previous
 			// cargo.
 			InfoTextureIndex = 0;
-			ShowNextCarObjectOnTheLeft();	
+			ShowNextCargoObjectOnTheLeft();	
 		}
 		
 		//button number 2
@@ -178,7 +178,7 @@ public class SelectCargoScript : MonoBehaviour
 		{
 			if((PlayerPrefs.GetInt("SFX", 1) != 0) && (!ClickSoundAudioSource.isPlaying)){ClickSoundAudioSource.Play();}
 			InfoTextureIndex = 0;
-			ShowNextCarObjectOnTheRight();	
+			ShowNextCargoObjectOnTheRight();	
 		}
 		
 		//button number 3
@@ -279,7 +279,7 @@ public class SelectCargoScript : MonoBehaviour
 		
 		InitListOfInfoTextures();
 		
-		InitListOfCarPriceTextures();
+		InitListOfCargoPriceTextures();
 		
 		InitListOfLockTextures();
 		
@@ -460,7 +460,7 @@ public class SelectCargoScript : MonoBehaviour
 	} //Awake päättyy
 	
 	
-	public virtual void ShowNextCarObjectOnTheLeft()
+	public virtual void ShowNextCargoObjectOnTheLeft()
 	{
 		int indexOfActiveCargoNow=0;
 		
@@ -548,7 +548,7 @@ public class SelectCargoScript : MonoBehaviour
 		ChosenCargoIndex = indexOfActiveCargoNow;
 	}
 		
-	public virtual void ShowNextCarObjectOnTheRight()
+	public virtual void ShowNextCargoObjectOnTheRight()
 	{
 		int indexOfActiveCargoNow=0;
 		
@@ -656,7 +656,7 @@ public class SelectCargoScript : MonoBehaviour
 		
 	}
 	
-	public virtual void InitListOfCarPriceTextures()
+	public virtual void InitListOfCargoPriceTextures()
 	{
 		ListOfCargoPriceTextures.Add((Texture2D) Resources.Load("PriceCargo0", typeof(Texture2D)));
 		ListOfCargoPriceTextures.Add((Texture2D) Resources.Load("PriceCargo1", typeof(Texture2D)));

@@ -17,14 +17,14 @@ public class ShockRearScript : MonoBehaviour {
 	public virtual void Update ()
 	{		
 		// The same fixed offsets appear in ShockRearCarAI; change both together.
-		float worldXPos = -0.68f;
+		float localXPos = -0.68f;
 		Vector3 newXPos = gameObject.transform.localPosition;
-		newXPos.x = worldXPos;
+		newXPos.x = localXPos;
 		gameObject.transform.localPosition = newXPos;
 		
-		float worldYPos = -0.42f;
+		float localYPos = -0.42f;
 		Vector3 newYPos = gameObject.transform.localPosition;
-		newYPos.y = worldYPos;
+		newYPos.y = localYPos;
 		gameObject.transform.localPosition = newYPos;
 	}
 }

@@ -344,13 +344,13 @@ public class SingleRaceScript : MonoBehaviour {
 		SkinRateWindow.label.padding.right = (int)((RateWindowRect.width) * 0.12f);
 		SkinRateWindow.label.fontSize = (int)(FontSizeBase_MoldPapa * widthMultiplier);
 		
-		string helpTutorial = "If you like the game, show us some support and rate it!";
+		string LabelText = "If you like the game, show us some support and rate it!";
 
 		GUI.Label(new Rect(0, 
 						   (RateWindowRect.height * 0.08f),
 						   (RateWindowRect.width), 
 						   (RateWindowRect.height)), 
-						   helpTutorial, 
+						   LabelText, 
 						   SkinRateWindow.label);
 
 		// The Rate button sits just left of centre and Not Now just right, separated by 2% of the

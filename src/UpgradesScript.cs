@@ -110,29 +110,29 @@ public class UpgradesScript : MonoBehaviour
 		GUI.DrawTexture(new Rect(sw * 0.2f, sh * 0.6f, sw * 0.7f, sh * 0.07f), ListOfInfoTextures[InfoTextureIndex]);
 		
 		//Current window size
-		float RatioY = 0.21f;
-		float RatioZ = 0.35f;
-		float multiplier6 = 0.17f;
-		float multiplier7 = 0.14f;
+		float upgradeImageWidth = 0.21f;
+		float upgradeImageHeight = 0.35f;
+		float backButtonWidth = 0.17f;
+		float backButtonHeight = 0.14f;
 		
 		//Engine
 		GUI.DrawTexture(new Rect(sw * 0.24f, sh * 0.18f, sw * 0.32f, sh * 0.07f), TextureEngine);
 		// Same rectangle as the engine button below, so the button is drawn over the current
 		// level's picture.
-		GUI.DrawTexture(new Rect(sw * 0.19f, sh * 0.25f, sw * RatioY, sh * RatioZ), ListOfEngineTextures[EngineCurrentUpgradeInt]);
+		GUI.DrawTexture(new Rect(sw * 0.19f, sh * 0.25f, sw * upgradeImageWidth, sh * upgradeImageHeight), ListOfEngineTextures[EngineCurrentUpgradeInt]);
 		
 		//Suspension
 		GUI.DrawTexture(new Rect(sw * 0.42f, sh * 0.18f, sw * 0.32f, sh * 0.07f), TextureSuspension);
-		GUI.DrawTexture(new Rect(sw * 0.4f, sh * 0.25f, sw * RatioY, sh * RatioZ), ListOfSuspensionTextures[SuspensionCurrentUpgradeInt]);
+		GUI.DrawTexture(new Rect(sw * 0.4f, sh * 0.25f, sw * upgradeImageWidth, sh * upgradeImageHeight), ListOfSuspensionTextures[SuspensionCurrentUpgradeInt]);
 			
 		//Tires
 		GUI.DrawTexture(new Rect(sw * 0.67f, sh * 0.18f, sw * 0.32f, sh * 0.07f), TextureTires);
-		GUI.DrawTexture(new Rect(sw * 0.61f, sh * 0.25f, sw * RatioY, sh * RatioZ), ListOfTiresTextures[TiresCurrentUpgradeInt]);
+		GUI.DrawTexture(new Rect(sw * 0.61f, sh * 0.25f, sw * upgradeImageWidth, sh * upgradeImageHeight), ListOfTiresTextures[TiresCurrentUpgradeInt]);
 		
 		
 		
 		//Return button
-		if(GUI.Button(new Rect(sw * 0.03f, sh * 0.62f, sw * multiplier6, sh * multiplier7), "", StyleButtonBack))
+		if(GUI.Button(new Rect(sw * 0.03f, sh * 0.62f, sw * backButtonWidth, sh * backButtonHeight), "", StyleButtonBack))
 		{
 			if(PlayerPrefs.GetInt("SFX", 1) != 0)
 				if(ClickSoundAudioSource.isPlaying == false)
@@ -148,7 +148,7 @@ public class UpgradesScript : MonoBehaviour
 		if(PopUpWindowIsShowing == false)
 		{
 			//Button to bring up the Engine window - visible only in the non-popup state
-			if(GUI.Button(new Rect(sw * 0.19f, sh * 0.25f, sw * RatioY, sh * RatioZ), "", StyleButtonEngine))
+			if(GUI.Button(new Rect(sw * 0.19f, sh * 0.25f, sw * upgradeImageWidth, sh * upgradeImageHeight), "", StyleButtonEngine))
 			{
 				if(PlayerPrefs.GetInt("SFX", 1) != 0)
 					if(ClickSoundAudioSource.isPlaying == false)
@@ -158,7 +158,7 @@ public class UpgradesScript : MonoBehaviour
 			}
 			
 			//Button to bring up the Suspension window - visible only in the non-popup state
-			if(GUI.Button(new Rect(sw * 0.4f, sh * 0.25f, sw * RatioY, sh * RatioZ), "", StyleButtonSuspension))
+			if(GUI.Button(new Rect(sw * 0.4f, sh * 0.25f, sw * upgradeImageWidth, sh * upgradeImageHeight), "", StyleButtonSuspension))
 			{
 				if(PlayerPrefs.GetInt("SFX", 1) != 0)
 					if(ClickSoundAudioSource.isPlaying == false)
@@ -168,7 +168,7 @@ public class UpgradesScript : MonoBehaviour
 			}
 			
 			//Button to bring up the Tires window - visible only in the non-popup state
-			if(GUI.Button(new Rect(sw * 0.61f, sh * 0.25f, sw * RatioY, sh * RatioZ), "", StyleButtonTires))
+			if(GUI.Button(new Rect(sw * 0.61f, sh * 0.25f, sw * upgradeImageWidth, sh * upgradeImageHeight), "", StyleButtonTires))
 			{
 				if(PlayerPrefs.GetInt("SFX", 1) != 0)
 					if(ClickSoundAudioSource.isPlaying == false)
@@ -224,10 +224,10 @@ public class UpgradesScript : MonoBehaviour
 	{
 		PopUpWindowIsShowing = true;
 		
-		float multiplier = 800;
+		float referenceWidth = 800;
 		// Font size scales with screen width from an 800-pixel base: at 1600 wide the base size 20
 		// becomes 40.
-		float ScaleFactor = Screen.width / multiplier;
+		float ScaleFactor = Screen.width / referenceWidth;
 		SkinEngineWindow.label.alignment = TextAnchor.UpperCenter;
 		SkinEngineWindow.label.padding.top = (int)(EngineWindowRect.width * 0.03f);
 		SkinEngineWindow.label.padding.left = (int)(EngineWindowRect.width * 0.10f);
@@ -297,8 +297,8 @@ public class UpgradesScript : MonoBehaviour
 	{
 		PopUpWindowIsShowing = true;
 		
-		float multiplier = 800;
-		float ScaleFactor = Screen.width / multiplier;
+		float referenceWidth = 800;
+		float ScaleFactor = Screen.width / referenceWidth;
 		SkinSuspensionWindow.label.alignment = TextAnchor.UpperCenter;
 		SkinSuspensionWindow.label.padding.top = (int)(SuspensionWindowRect.width * 0.03f);
 		SkinSuspensionWindow.label.padding.left = (int)(SuspensionWindowRect.width * 0.10f);
@@ -363,8 +363,8 @@ public class UpgradesScript : MonoBehaviour
 	{
 		PopUpWindowIsShowing = true;
 		
-		float multiplier = 800;
-		float ScaleFactor = Screen.width / multiplier;
+		float referenceWidth = 800;
+		float ScaleFactor = Screen.width / referenceWidth;
 		SkinTiresWindow.label.alignment = TextAnchor.UpperCenter;
 		SkinTiresWindow.label.padding.top = (int)(TiresWindowRect.width * 0.03f);
 		SkinTiresWindow.label.padding.left = (int)(TiresWindowRect.width * 0.10f);

@@ -12,14 +12,14 @@ public class WaypointsScript : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		GameObject look = GameObject.Find("Waypoints");
-		foreach(Transform go in look.transform)
+		GameObject waypointsObject = GameObject.Find("Waypoints");
+		foreach(Transform waypoint in waypointsObject.transform)
 		{
-			UnsortedListOfWaypoints.Add(go.gameObject.transform);
+			UnsortedListOfWaypoints.Add(waypoint.gameObject.transform);
 		}
 		// Each child's name must parse as an int, or int.Parse throws; the sort is numeric, so
 		// "10" comes after "9".
-		ListOfWaypoints = UnsortedListOfWaypoints.OrderBy(go=>int.Parse(go.name)).ToList();
+		ListOfWaypoints = UnsortedListOfWaypoints.OrderBy(waypoint=>int.Parse(waypoint.name)).ToList();
 	}
 	
 	public virtual void Main()

@@ -40,24 +40,24 @@ private bool ImplementVisibleWheelRotationAndSteering;
     	}	else
         	transform.position = ColliderCenterPoint - CorrespondingCollider.transform.up*CorrespondingCollider.suspensionDistance;
 // ShockRear work
-		float inittt = -0.684567f; //Init value for local position y
+		float initialY = -0.684567f; //Init value for local position y
 		// The offset is the distance from the rest local height -0.684567; a negative value means
 		// the wheel rose above rest.
-		float tttt = inittt - transform.localPosition.y;//Value What we want to get
-		if(tttt < 0)
+		float offsetY = initialY - transform.localPosition.y;//Value What we want to get
+		if(offsetY < 0)
 		{
 			Quaternion rotation = Quaternion.identity;
 			// The shock angle is 290 degrees plus 60 degrees per unit of travel, e.g. an offset of
 			// -0.1 gives 284 degrees.
-			rotation.eulerAngles = new Vector3 (0, 0, 290 + tttt * 60);
+			rotation.eulerAngles = new Vector3 (0, 0, 290 + offsetY * 60);
 			ShockRear.transform.localRotation = rotation;
 		}
 		else {
 		// At exactly zero offset neither branch runs and the shock keeps its previous rotation.
-		if(tttt > 0)
+		if(offsetY > 0)
 		{
 			Quaternion rotation = Quaternion.identity;
-			rotation.eulerAngles = new Vector3 (0, 0, 290 + tttt * 60);
+			rotation.eulerAngles = new Vector3 (0, 0, 290 + offsetY * 60);
 			ShockRear.transform.localRotation = rotation;
 		}
 		}

@@ -44,22 +44,22 @@ public GameObject ShockRear;
     	// Only the rear wheel drives the shock, so front wheels can share this script.
     	if(transform.name == "WheelRear")
     	{
-    		float inittt = -0.684567f;
+    		float initialY = -0.684567f;
 			// The offset from rest height -0.684567 drives the shock; an offset of 0.1 turns it to
 			// 296 degrees.
-			float tttt = inittt - transform.localPosition.y;
-			if(tttt < 0)
+			float offsetY = initialY - transform.localPosition.y;
+			if(offsetY < 0)
 			{
 				Quaternion rotation = Quaternion.identity;
-				rotation.eulerAngles = new Vector3 (0, 0, 290 + tttt * 60);
+				rotation.eulerAngles = new Vector3 (0, 0, 290 + offsetY * 60);
 				ShockRear.transform.localRotation = rotation;
 			}
 		else {
 		// A zero offset leaves the shock's rotation unchanged from the last step.
-		if(tttt > 0)
+		if(offsetY > 0)
 		{
 			Quaternion rotation = Quaternion.identity;
-			rotation.eulerAngles = new Vector3 (0, 0, 290 + tttt * 60);
+			rotation.eulerAngles = new Vector3 (0, 0, 290 + offsetY * 60);
 			ShockRear.transform.localRotation = rotation;
 		}}
     	}
