@@ -199,7 +199,7 @@ public class MainScript : MonoBehaviour
 			Application.OpenURL(ListOfMyAd1GameAddresses[MyAd1Index]);
 
 			
-		Vector2 RotationCenterPosition1 = new Vector2(myad1AdXPosition + (sw*0.12f)/2, myad1AdYPosition + (sh*0.21f)/2);
+		Vector2 RotationCenterPosition1 = new Vector2(myad1AdXPosition + myad1AdSizeX/2, myad1AdYPosition + myad1AdSizeY/2);
 		
 		if(CalledJiggleMyAd1 == false)
 			StartCoroutine(JiggleMyAd1());
@@ -233,7 +233,7 @@ public class MainScript : MonoBehaviour
 			if(GUI.Button(new Rect(myad2AdXPosition, myad2AdYPosition, myad2AdSizeX, myad2AdSizeY), "", StyleButtonEmpty))
 				Application.OpenURL(ListOfMyAd2GameAddresses[MyAd2Index]);
 			
-			Vector2 RotationCenterPosition2 = new Vector2(myad2AdXPosition + (sw*0.12f)/2, myad2AdYPosition + (sh*0.21f)/2);
+			Vector2 RotationCenterPosition2 = new Vector2(myad2AdXPosition + myad2AdSizeX/2, myad2AdYPosition + myad2AdSizeY/2);
 			
 			if(CalledJiggleMyAd2 == false)
 				StartCoroutine(JiggleMyAd2());

@@ -94,7 +94,7 @@ public class PreSelectLevelScript : MonoBehaviour {
 			if (!CalledGetMyAdIndex) StartCoroutine(GetMyAdIndex());
 			if (GUI.Button(new Rect(startX, startY, width, height), string.Empty, StyleButtonEmpty)) Application.OpenURL(ListOfMyGameAddresses[MyAdIndex]);
 
-			Vector2 rotationPivotPoint = new Vector2(startX + sw*0.12f/2f, startY + sh*0.21f/2f);
+			Vector2 rotationPivotPoint = new Vector2(startX + width/2f, startY + height/2f);
 			
 			if (!CalledJiggleMyAd) StartCoroutine(JiggleMyAd());
 			

@@ -305,7 +305,7 @@ public class SelectCarScript : MonoBehaviour{
         SkinCookieWindow.label.padding.right = (int)(CookieWindowRect.width*0.25f);
         // Font size scales with the width against 800 px. Example: 1600 px wide gives
         // (int)(20*2*0.9) = 36.
-        SkinCookieWindow.label.fontSize= (int)(20*guiScaleRatio*0.9f);
+        SkinCookieWindow.label.fontSize= (int)(FontSizeBasePopUpWindow_MoldPapa*guiScaleRatio*0.9f);
         string labelstring = "This app use device identifiers to personalise content and ads.";
         GUI.Label (new Rect (0,0, CookieWindowRect.width, CookieWindowRect.height), labelstring, SkinCookieWindow.label);
 
