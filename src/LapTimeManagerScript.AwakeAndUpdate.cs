@@ -118,7 +118,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		ChosenCarObject.SetActive(true);
 		
 		
-		// new: perform the following lines, if a car has a trailer:
+		// perform the following lines, if a car has a trailer:
 		if (ChosenCarNumber == 0)
 		{
 			TrailerForCar0.SetActive(true);
@@ -568,7 +568,7 @@ public partial class LapTimeManagerScript : MonoBehaviour
 		{
 			GUITextureHolderCountdownTimerDigitsGameObject.SetActive(true);
 		
-			// new, if the countdown timer sound is played, it should be stopped at the time, 
+			// if the countdown timer sound is played, it should be stopped at the time, 
 			// when the countdown timer is out of time..
 			if (PlayerPrefs.GetInt("MusicOn", 1) != 0 && AudiosSourceCountdownTimer != null)
 				if (AudiosSourceCountdownTimer.isPlaying == true)

@@ -114,8 +114,8 @@ public class MainScript : MonoBehaviour
 					ClickSoundAudioSource.Play();
 			}
 			
-			// Set before LoadLevel so the loading image is drawn while the level loads; line 402
-			// clears it once loading ends.
+			// Set before LoadLevel so the loading image is drawn while the level loads; the
+			// isLoadingLevel check below clears it once loading ends.
 			TextureLoadingScreenOn = true;
 			Application.LoadLevel("SelectCar");
 		}
@@ -161,7 +161,7 @@ public class MainScript : MonoBehaviour
 		{
 			CreditsWindowRect = new Rect(sw/2 - sw*0.21f, sh/2 - sh*0.30f, sw*0.4f, sh*0.58f);
 			// The window function ignores the id, and its returned rectangle is thrown away next
-			// frame because line 390 rebuilds it every call.
+			// frame because the line above rebuilds it every call.
 			CreditsWindowRect = GUI.Window(0, CreditsWindowRect, windowId => DrawCreditsWindow(), "", SkinCreditsWindow.window);
 		}
 		

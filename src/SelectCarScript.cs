@@ -130,12 +130,11 @@ public class SelectCarScript : MonoBehaviour{
         inset.height = sh;
         GUITextureBackgroundImage.pixelInset = inset;
 
-        //1) draws the "Select Car" banner, credits and money images:
+        //draws the "Select Car" banner, credits and money images:
         GUI.DrawTexture(new Rect(sw*0.325f, sh*0.00f, sw*0.36f, sh*0.17f), TextureSelectCarImage);
         GUI.DrawTexture(new Rect(sw*0.564f, sh*0.74f, sw*0.40f, sh*0.07f), TextureCreditsMusic);
         GUI.DrawTexture(new Rect(sw*0.75f, sh*0.05f, sw*0.32f, sh*0.07f), TextureMoney);
 
-        //2)
         for(int d=0;d<NumberOfDigitsInMoneyNow;d+=1)
         {
             // Each digit texture is picked by the digit value 0-9 and spaced 1.4% of the screen
@@ -143,13 +142,13 @@ public class SelectCarScript : MonoBehaviour{
             GUI.DrawTexture(new Rect(sw*(0.85f+d*0.014f), sh*(0.055f), sw*0.03f, sh*0.06f), ListOfNumberTextures[ArrayOfDigitsInMoneyNow[d]]);
         }
 
-        //3) draws the "Info bar" below the Select Car banner:
+        //draws the "Info bar" below the Select Car banner:
         GUI.DrawTexture(new Rect(sw*0.225f, sh*(0.67f), sw*0.8f, sh*0.08f), ListOfInfoTextures[InfoTextureIndex]);
 
-        //4) show the price of the currently shown car:
+        //show the price of the currently shown car:
         GUI.DrawTexture(new Rect(sw*0.220f, sh*0.73f, sw*0.32f, sh*0.07f), ListOfCarPriceTextures[ChosenCarIndex]);
 
-        //5) shows the open lock / opaque lock texture
+        //shows the open lock / opaque lock texture
         GUI.DrawTexture(new Rect(sw*0.475f, sh*0.18f, sw*0.059f, sh*0.094f), ListOfLockTextures[ArrayOfInfoAboutCarLocked[ChosenCarIndex]]);
 
         float buttonWidth, buttonHeight;
@@ -160,7 +159,7 @@ public class SelectCarScript : MonoBehaviour{
 
         arrowWidth=0.12f;
         arrowHeight=0.18f;
-        //6)Buttons on the upper row: "left arrow" "rate" "right arrow"
+        //Buttons on the upper row: "left arrow" "rate" "right arrow"
         if (GUI.Button(new Rect(sw*(0.18f),sh*(0.3f),sw*arrowWidth, sh*arrowHeight), string.Empty, StyleButtonLeftArrow)){
             if (PlayerPrefs.GetInt("SFX",1)!=0){if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();}
             // Changing cars clears any previous message back to the empty info texture.
@@ -181,7 +180,7 @@ public class SelectCarScript : MonoBehaviour{
             Application.OpenURL(RateAddress);
         }
 
-        //6a)Buttons in the middle row (left, right)
+        //Buttons in the middle row (left, right)
         //left: buy
         if (GUI.Button(new Rect(sw*(0.03f),sh*(0.49f),sw*0.17f, sh*0.14f), string.Empty, StyleButtonBuy)){
             if (PlayerPrefs.GetInt("SFX",1)!=0){if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();}
@@ -231,7 +230,7 @@ public class SelectCarScript : MonoBehaviour{
             Application.Quit();
         }
 
-        //6b) Buttons in the middle row (left, right)
+        //Buttons in the middle row (left, right)
         //right: upgrade car
         if (GUI.Button(new Rect(sw*(0.788f),sh*(0.49f),sw*0.17f, sh*0.14f), string.Empty, StyleButtonUpgrade)){
             if (PlayerPrefs.GetInt("SFX",1)!=0){if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();}
